@@ -1,0 +1,102 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Hover highlight and sound only, with no click behaviour. The cursor shows "over" whenever the
+/// ray hits anything in range.
+/// </summary>
+[Serializable][RequireComponent(typeof(AudioSource))]
+public class IndicadorMemorial : MonoBehaviour
+{
+	public GameObject IteractivObject;
+
+	public Material MaterialBase;
+
+	public Material MaterialOverGlow;
+
+	public AudioClip[] ListSounds;
+
+	public bool useCustomCursor;
+
+	public int Distancia;
+
+	private bool applyedDefaultTexture;
+
+	private CustomCursor customCursor;
+
+	public IndicadorMemorial()
+	{
+		useCustomCursor = true;
+		Distancia = 15;
+	}
+
+	public virtual void Start()
+	{
+		base.audio.playOnAwake = false;
+		IteractivObject.renderer.material = MaterialBase;
+	}
+
+	public virtual void Awake()
+	{
+		customCursor = (CustomCursor)FindObjectOfType(typeof(CustomCursor));
+	}
+
+	public virtual void CheckButton()
+	{
+		if (customCursor && useCustomCursor)
+		{
+			customCursor.ChangeCursor("off");
+		}
+	}
+
+	public virtual void OnMouseEnter()
+	{
+		RaycastHit raycastHit = default(RaycastHit);
+		if (!Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out raycastHit, Distancia))
+		{
+			return;
+		}
+		// The glow and sound need the hit collider's GameObject name to equal IteractivObject's
+		// name.
+		if (RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(raycastHit.collider, "gameObject"), "name")), IteractivObject.name) && (bool)customCursor && useCustomCursor)
+		{
+			customCursor.ChangeCursor("over");
+			IteractivObject.renderer.material = MaterialOverGlow;
+			if (ListSounds.get_length() > 0)
+			{
+				// The int Random.Range excludes its max, so the last clip in ListSounds is never
+				// chosen.
+				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, checked(ListSounds.get_length() - 1))];
+				base.audio.Play();
+			}
+		}
+		// This is outside the name check, so any hit within Distancia sets the "over" cursor.
+		if ((bool)customCursor && useCustomCursor)
+		{
+			customCursor.ChangeCursor("over");
+		}
+	}
+
+	public virtual void OnMouseExit()
+	{
+		if ((bool)customCursor && useCustomCursor)
+		{
+			customCursor.ChangeCursor("off");
+			IteractivObject.renderer.material = MaterialBase;
+			applyedDefaultTexture = true;
+			// This stops the AudioSource on IteractivObject, which need not be the one started
+			// above on this object.
+			IteractivObject.audio.Stop();
+		}
+		if (ListSounds.get_length() > 0)
+		{
+			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, checked(ListSounds.get_length() - 1))];
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,155 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Pointing at IteractivObject within Distancia glows and plays a sound. A click reveals
+/// MostraEsfera and locks the object out of further hover effects.
+/// </summary>
+[Serializable][RequireComponent(typeof(AudioSource))]
+public class ObjetoInterativoEsfera : MonoBehaviour
+{
+	public GameObject IteractivObject;
+
+	public Material MaterialBase;
+
+	public Material MaterialOverGlowInicial;
+
+	public Material MaterialOverGlowFinal;
+
+	public AudioClip[] ListSounds;
+
+	public bool useCustomCursor;
+
+	public int Distancia;
+
+	public GameObject MostraEsfera;
+
+	private bool applyedDefaultTexture;
+
+	private CustomCursor customCursor;
+
+	private bool ClicouNoObjeto;
+
+	private bool EsferaColidiu;
+
+	public ObjetoInterativoEsfera()
+	{
+		useCustomCursor = true;
+		// Raycast reach in world units, used for both hover and click checks.
+		Distancia = 15;
+	}
+
+	public virtual void Start()
+	{
+		base.audio.playOnAwake = false;
+		IteractivObject.renderer.material = MaterialBase;
+		ClicouNoObjeto = false;
+		// The sphere stays hidden until the first accepted click sets it active.
+		MostraEsfera.gameObject.active = false;
+		EsferaColidiu = false;
+	}
+
+	public virtual void Awake()
+	{
+		customCursor = (CustomCursor)FindObjectOfType(typeof(CustomCursor));
+	}
+
+	public virtual void CheckButton()
+	{
+		if (customCursor && useCustomCursor)
+		{
+			customCursor.ChangeCursor("off");
+		}
+	}
+
+	/// <summary>
+	/// Once EsferaColidiu is true, the final glow material is forced every frame, overriding hover
+	/// and exit changes.
+	/// </summary>
+	public virtual void Update()
+	{
+		bool b = true;
+		if (EsferaColidiu == b)
+		{
+			IteractivObject.renderer.material = MaterialOverGlowFinal;
+		}
+	}
+
+	public virtual void OnMouseEnter()
+	{
+		bool b = true;
+		RaycastHit raycastHit = default(RaycastHit);
+		// OnMouseEnter fires for any collider on this object, so the ray also requires the hit to
+		// be within Distancia.
+		if (!Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out raycastHit, Distancia))
+		{
+			return;
+		}
+		// Matching is by GameObject name, so another object with the same name also passes this
+		// check.
+		if (RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(raycastHit.collider, "gameObject"), "name")), IteractivObject.name) && (bool)customCursor && useCustomCursor && !ClicouNoObjeto && !EsferaColidiu)
+		{
+			customCursor.ChangeCursor("over");
+			IteractivObject.renderer.material = MaterialOverGlowInicial;
+			if (ListSounds.get_length() > 0)
+			{
+				// Random.Range with int bounds excludes the max, so the last clip is never picked.
+				// With 3 clips only indices 0 and 1 are chosen, and a single clip always yields
+				// index 0.
+				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, checked(ListSounds.get_length() - 1))];
+				base.audio.Play();
+			}
+		}
+		// After a click the cursor is kept off even while hovering.
+		bool flag = customCursor && useCustomCursor && ClicouNoObjeto == b;
+		if (flag)
+		{
+			customCursor.ChangeCursor("off");
+		}
+	}
+
+	public virtual void OnMouseExit()
+	{
+		if ((bool)customCursor && useCustomCursor && !ClicouNoObjeto && !EsferaColidiu)
+		{
+			customCursor.ChangeCursor("off");
+			IteractivObject.renderer.material = MaterialBase;
+			applyedDefaultTexture = true;
+			IteractivObject.audio.Stop();
+		}
+		// This runs regardless of state and only queues a clip for the next Play.
+		if (ListSounds.get_length() > 0)
+		{
+			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, checked(ListSounds.get_length() - 1))];
+		}
+	}
+
+	public virtual void OnMouseDown()
+	{
+		bool b = true;
+		RaycastHit raycastHit = default(RaycastHit);
+		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out raycastHit, Distancia))
+		{
+			if (RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(raycastHit.collider, "gameObject"), "name")), IteractivObject.name) && (bool)customCursor && useCustomCursor && !ClicouNoObjeto)
+			{
+				customCursor.ChangeCursor("over");
+				base.audio.Stop();
+				customCursor.ChangeCursor("off");
+				// ClicouNoObjeto is never reset here, so the sphere is revealed at most once.
+				ClicouNoObjeto = true;
+				MostraEsfera.gameObject.active = true;
+			}
+			bool flag = customCursor && useCustomCursor && ClicouNoObjeto == b;
+			if (flag)
+			{
+				customCursor.ChangeCursor("off");
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

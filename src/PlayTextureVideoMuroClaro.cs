@@ -1,0 +1,212 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// The AudioSource on this object plays the hover cue sounds; the wall object's own AudioSource
+/// carries the video soundtrack.
+/// </summary>
+[RequireComponent (typeof (AudioSource))]
+
+public class PlayTextureVideoMuroClaro : MonoBehaviour{
+	
+	
+	public GameObject ObjectMuroToPlay;
+	public MovieTexture MovieTextureToPlay;
+	public Texture TexturaVideoBase;
+	public Texture TexturaOverGlow;
+	public AudioClip AudioClipToPlay;
+	public AudioClip[] ListSounds;
+	
+	public bool useCustomCursor = true;
+	
+	public int Distancia = 15;
+	public GameObject Musica;
+	
+	
+	public float fadeInTime = 1.0f; // 1 second transition time
+	public float fadeOutTime = 1.0f; // 1 second transition time
+	
+	private bool terminouVideo = true;
+	private bool estaTocando;
+	
+	private bool applyedDefaultTexture ;
+
+	private CustomCursor customCursor;
+	
+	
+	
+	
+	/// <summary>
+	/// Awake runs before Start, so customCursor is already looked up by the time any mouse event
+	/// arrives.
+	/// </summary>
+	void Start () {
+		audio.playOnAwake = false;
+		ObjectMuroToPlay.renderer.material.mainTexture = TexturaVideoBase;
+		
+		estaTocando = false;
+	}
+	void Awake () {
+		customCursor = (CustomCursor)FindObjectOfType(typeof(CustomCursor));
+	}
+	
+	public void CheckButton () {
+		if( customCursor &&  useCustomCursor   )
+			customCursor.ChangeCursor("off");
+	}		
+	
+	
+	public void OnMouseEnter (){
+		bool use = true;
+		
+		
+		RaycastHit hit = new RaycastHit();
+		
+		
+		
+		// OnMouseEnter fires at any range, so the ray limits interaction to walls within Distancia
+		// units of the main camera.
+		if (!Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, Distancia))
+		{
+			return;
+		}
+		
+		
+		if( hit.collider.gameObject.name == ObjectMuroToPlay.name && customCursor &&  useCustomCursor && terminouVideo == use ){
+			
+			customCursor.ChangeCursor("over");
+			ObjectMuroToPlay.renderer.material.mainTexture = TexturaOverGlow;
+			StopCoroutine("SoundFade");
+			// Passing false fades the background music out over fadeOutTime and then stops it.
+			StartCoroutine("SoundFade",false);
+			if(ListSounds.Length>0){
+				// Random.Range with int arguments excludes the upper bound, so the last entry of
+				// ListSounds is never picked; with one entry the range is (0,0) and returns 0.
+				audio.clip = ListSounds[Random.Range(0, ListSounds.Length - 1)];
+				audio.Play();
+			}
+			
+		}
+		
+		
+		if( customCursor &&  useCustomCursor  && estaTocando == use)
+			customCursor.ChangeCursor("over");
+	}
+	public void OnMouseExit (){
+		bool use = true;
+		
+		if( customCursor &&  useCustomCursor && estaTocando == use){
+			customCursor.ChangeCursor("off");
+			terminouVideo = true;
+			ObjectMuroToPlay.renderer.material.mainTexture = TexturaVideoBase;
+			applyedDefaultTexture=true;
+			ObjectMuroToPlay.audio.Stop();
+			estaTocando = false;
+			StopCoroutine("SoundFade");
+			// Passing true restarts the music from zero volume and fades it back in.
+			StartCoroutine("SoundFade",true);
+		}
+		if( customCursor &&  useCustomCursor  && estaTocando==false){
+			customCursor.ChangeCursor("off");
+			terminouVideo = true;
+			ObjectMuroToPlay.renderer.material.mainTexture = TexturaVideoBase;
+			applyedDefaultTexture=true;
+			ObjectMuroToPlay.audio.Stop();
+			estaTocando = false;
+			StopCoroutine("SoundFade");
+			StartCoroutine("SoundFade",true);
+		}
+		if(ListSounds.Length>0)
+			audio.clip = ListSounds[Random.Range(0, ListSounds.Length - 1)];
+		
+		
+	}
+	
+	
+	public void OnMouseDown (){
+		RaycastHit hit = new RaycastHit();
+		
+		
+		if (!Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, Distancia))
+		{
+			return;
+		}
+		
+		
+		if( hit.collider.gameObject.name == ObjectMuroToPlay.name && customCursor &&  useCustomCursor && estaTocando==false){
+			
+			customCursor.ChangeCursor("over");
+			// Stops the hover cue so it does not overlap the video soundtrack.
+			audio.Stop();
+			
+			terminouVideo = false;
+			ObjectMuroToPlay.renderer.material.mainTexture = MovieTextureToPlay;
+			ObjectMuroToPlay.audio.clip = AudioClipToPlay;
+			((MovieTexture)ObjectMuroToPlay.renderer.material.mainTexture).Stop();//limpa o buffer
+			((MovieTexture)ObjectMuroToPlay.renderer.material.mainTexture).Play();
+			ObjectMuroToPlay.audio.Play();
+			
+			estaTocando = true;
+			
+			StartCoroutine(EsperarVideo());
+			
+		}
+		
+		if( customCursor &&  useCustomCursor && estaTocando==false)
+			customCursor.ChangeCursor("over");
+		
+	}
+	
+	public IEnumerator EsperarVideo() {
+		// Waits for audio.clip, the clip on this object's source, which is the last hover cue and
+		// not AudioClipToPlay.
+		yield return new WaitForSeconds (audio.clip.length);
+		
+		ObjectMuroToPlay.renderer.material.mainTexture = TexturaVideoBase;
+		
+		applyedDefaultTexture = true;
+		
+		terminouVideo = true;
+		
+		estaTocando = false;
+		
+		Terminou();
+	}
+	
+	
+	public bool Terminou (){
+		return terminouVideo;
+	}
+	
+	/// <summary>
+	/// With fadeTime 0.5 the rate is 2 per second, so t reaches 1 after about half a second. A fade
+	/// time of zero makes the rate infinite and the volume jumps in one frame.
+	/// </summary>
+	public IEnumerator SoundFade(bool fadeIn) {
+		float start = 1.0f;
+		float end = 0.0f;
+		float thisFadeTime = 1.0f/fadeOutTime;
+		if(fadeIn){
+			start = 0.0f;
+			end= 1.0f;
+			thisFadeTime = 1.0f/fadeInTime;
+			
+			Musica.audio.volume = 0.0f;
+			if( !Musica.audio.isPlaying )
+				Musica.audio.Play();
+		}
+		
+		float t = 0.0f;
+		while (t < 1.0f) {
+			t += Time.deltaTime * (thisFadeTime);
+			// Lerp clamps t, so an overshoot past 1 still leaves the volume exactly at end.
+			Musica.audio.volume = Mathf.Lerp(start, end,t);
+			yield return null;
+		}
+		
+		if(!fadeIn){
+			
+			Musica.audio.Stop();
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class TemplateITweenOrchestratorNomeDoScript : MonoBehaviour 
+{
+	
+
+	
+	
+	public GameObject ObjetoAExecutarITween;
+	
+	
+	
+	
+	private Hashtable listaParametros = new Hashtable();
+	
+	private bool  TerminouITweenAnimation = true;
+	
+	
+	public TemplateITweenOrchestratorNomeDoScript()
+	{
+		
+		
+	}
+
+
+
+	public virtual void Awake ()
+	{
+
+		// Hashtable.Add throws on a duplicate key, so these keys are added once per instance.
+		listaParametros.Add("x",3);
+		listaParametros.Add("time",4);
+		listaParametros.Add("delay",1);
+		listaParametros.Add("onupdate","myUpdateFunction");
+		// pingPong loops without end, so the tween never finishes by itself.
+		listaParametros.Add("looptype",iTween.LoopType.pingPong);
+			
+	}
+	
+
+	public virtual void ExecutarScriptITween ()
+	{
+		TerminouITweenAnimation = false;
+		iTween.MoveTo (ObjetoAExecutarITween, listaParametros);
+	}
+	
+	
+	/// <summary>
+	/// Unlike the other steps, this sets the finished flag rather than reading it.
+	/// </summary>
+	public virtual  void Terminou()
+	{
+		this.TerminouITweenAnimation = true;
+	}
+
+
+}

@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable()]
+public class TravaCursor_RalroDex : MonoBehaviour
+{
+    public Camera CameraSelected;
+    public int DistanceToTouch;
+    public bool FlagUseCenterScreen;
+    public KeyCode KeyCodeAppleCatch;
+    public TravaCursor_RalroDex()
+    {
+        this.DistanceToTouch = (int) (10);
+        this.FlagUseCenterScreen = true;
+    }
+    public virtual void Update()
+    {
+        // Does nothing until a camera is assigned. A destroyed camera also counts as missing.
+        if (!((bool) ((UnityEngine.Object) this.CameraSelected)))
+        {
+            return;
+        }
+        if (!Input.GetKeyDown(this.KeyCodeAppleCatch))
+        {
+            return;
+        }
+        Event currentEvent = Event.current;
+        // Leaves only for mouse events from a button other than the left one. Other event types
+        // pass.
+        if (currentEvent.button != ((int) 0) && ((bool) currentEvent.isMouse))
+        {
+            return;
+        }
+        RaycastHit hit = default(RaycastHit);
+        if (this.FlagUseCenterScreen)
+        {
+            // Aims through the screen centre. Integer halving truncates, e.g. 1025 px gives 512.
+            // Hits farther than DistanceToTouch (default 10) are ignored.
+            if (!Physics.Raycast(this.CameraSelected.ScreenPointToRay(new Vector3((float) (this.CameraSelected.pixelWidth / 2), (float) (this.CameraSelected.pixelHeight / 2), (float) 0)), out hit, (float) this.DistanceToTouch))
+            {
+                return;
+            }
+        }
+        else if (!Physics.Raycast(this.CameraSelected.ScreenPointToRay(Input.mousePosition), out hit, (float) this.DistanceToTouch))
+        {
+            return;
+        }
+    }
+    public virtual void Main()
+    {
+    }
+}
