@@ -31,8 +31,8 @@ public class Creditos_A_Audio_01Audio : MonoBehaviour
 		// Two tweens share controletempo; the switch is driven only by the second one, with delay
 		// tempoEspera.
 		iTween.FadeFrom(controletempo,  new Hashtable() {{ "alpha" , 0}, { "time", 1 }, { "delay" , 10 }   });
-        // oncomplete calls SwitchToPresentationScreen through iTween's message, so the coroutine
-        // body is never started by this path.
+        // oncomplete calls SwitchToPresentationScreen through iTween's message, which starts the
+        // coroutine.
         iTween.FadeFrom(controletempo, new Hashtable() { { "alpha", 0 }, { "time", 1 }, { "delay",tempoEspera}, { "easetype", iTween.EaseType.easeInCubic }, { "oncomplete", "SwitchToPresentationScreen" }, { "oncompletetarget", gameObject } });
 	}
 

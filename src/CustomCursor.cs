@@ -28,7 +28,7 @@ public class CustomCursor : MonoBehaviour
         scale.x = this.transform.localScale.x * (this.aspectScreenRatio / screenRatio);
         this.transform.localScale = scale;
         this.lastPosition = (Vector3) Input.mousePosition;
-        this.MoveMouse((float) ((int) Screen.width / (int) 2), (float) ((int) Screen.height / (int) 2));
+        this.MoveMouse((float) 0.5f, (float) 0.5f);
     }
     public virtual void Update()
     {

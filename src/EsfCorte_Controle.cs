@@ -90,7 +90,7 @@ public class EsfCorte_Controle : MonoBehaviour {
 			ObjectInteract.renderer.material.mainTexture = TexturaOverGlow;
 			
 			if(ListSounds.Length>0){
-				audio.clip = ListSounds[Random.Range(0, ListSounds.Length - 1)];
+				audio.clip = ListSounds[Random.Range(0, ListSounds.Length)];
 				audio.Play();
 			}
 			
@@ -147,7 +147,7 @@ public class EsfCorte_Controle : MonoBehaviour {
 			ObjectMovieToPlay.audio.Stop();
 			
 			if(ListSounds.Length>0)
-				audio.clip = ListSounds[Random.Range(0, ListSounds.Length - 1)];
+				audio.clip = ListSounds[Random.Range(0, ListSounds.Length)];
 		}
 		
 		

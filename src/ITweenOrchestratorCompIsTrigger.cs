@@ -37,8 +37,9 @@ public class ITweenOrchestratorCompIsTrigger : MonoBehaviour {
 							ObjetoAExecutarITween.GetComponent<Collider>().isTrigger=true;
 				}
 		
-				public virtual void Terminou(){
+				public virtual bool Terminou(){
 							TerminouITweenAnimation = true; //base para ser setada como TRUE.
+							return TerminouITweenAnimation;
 				}
 					
 				public virtual void  Main (){

@@ -36,8 +36,9 @@ public class ITweenOrchestratorDeactCompRender : MonoBehaviour {
 							ObjetoAExecutarITween.renderer.enabled = false;
 				}
 		
-				public virtual void Terminou(){
+				public virtual bool Terminou(){
 							TerminouITweenAnimation = true; //base para ser setada como TRUE.
+							return TerminouITweenAnimation;
 				}
 					
 				public virtual void  Main (){

@@ -36,8 +36,9 @@ public class ITweenOrchestratorDeactCompScript : MonoBehaviour {
 							((Behaviour)ObjetoAExecutarITween.GetComponent(NomeComponente)).enabled = true;
 				}
 		
-				public virtual void Terminou(){
+				public virtual bool Terminou(){
 							TerminouITweenAnimation = true; //base para ser setada como TRUE.
+							return TerminouITweenAnimation;
 				}
 					
 				public virtual void  Main (){

@@ -66,9 +66,8 @@ public class IndicadorMemorial : MonoBehaviour
 			IteractivObject.renderer.material = MaterialOverGlow;
 			if (ListSounds.get_length() > 0)
 			{
-				// The int Random.Range excludes its max, so the last clip in ListSounds is never
-				// chosen.
-				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, checked(ListSounds.get_length() - 1))];
+				// The int Random.Range excludes its max, so passing the length picks any clip.
+				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
 				base.audio.Play();
 			}
 		}
@@ -92,7 +91,7 @@ public class IndicadorMemorial : MonoBehaviour
 		}
 		if (ListSounds.get_length() > 0)
 		{
-			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, checked(ListSounds.get_length() - 1))];
+			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
 		}
 	}
 

@@ -95,10 +95,8 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 			IteractivObject.renderer.material = MaterialOverGlowInicial;
 			if (ListSounds.get_length() > 0)
 			{
-				// Random.Range with int bounds excludes the max, so the last clip is never picked.
-				// With 3 clips only indices 0 and 1 are chosen, and a single clip always yields
-				// index 0.
-				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, checked(ListSounds.get_length() - 1))];
+				// Random.Range with int bounds excludes the max, so any of the clips is picked.
+				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
 				base.audio.Play();
 			}
 		}
@@ -122,7 +120,7 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 		// This runs regardless of state and only queues a clip for the next Play.
 		if (ListSounds.get_length() > 0)
 		{
-			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, checked(ListSounds.get_length() - 1))];
+			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
 		}
 	}
 

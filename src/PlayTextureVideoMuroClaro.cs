@@ -80,9 +80,9 @@ public class PlayTextureVideoMuroClaro : MonoBehaviour{
 			// Passing false fades the background music out over fadeOutTime and then stops it.
 			StartCoroutine("SoundFade",false);
 			if(ListSounds.Length>0){
-				// Random.Range with int arguments excludes the upper bound, so the last entry of
-				// ListSounds is never picked; with one entry the range is (0,0) and returns 0.
-				audio.clip = ListSounds[Random.Range(0, ListSounds.Length - 1)];
+				// Random.Range with int arguments excludes the upper bound, so any entry of
+				// ListSounds can be picked.
+				audio.clip = ListSounds[Random.Range(0, ListSounds.Length)];
 				audio.Play();
 			}
 			
@@ -117,7 +117,7 @@ public class PlayTextureVideoMuroClaro : MonoBehaviour{
 			StartCoroutine("SoundFade",true);
 		}
 		if(ListSounds.Length>0)
-			audio.clip = ListSounds[Random.Range(0, ListSounds.Length - 1)];
+			audio.clip = ListSounds[Random.Range(0, ListSounds.Length)];
 		
 		
 	}

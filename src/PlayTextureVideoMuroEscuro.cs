@@ -71,7 +71,7 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 			StopCoroutine("SoundFade");
 			StartCoroutine("SoundFade",false);
 			if(ListSounds.Length>0){
-				audio.clip = ListSounds[Random.Range(0, ListSounds.Length - 1)];
+				audio.clip = ListSounds[Random.Range(0, ListSounds.Length)];
 				audio.Play();
 			}
 			
@@ -113,7 +113,7 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 			StartCoroutine("SoundFade",true);
 		}
 		if(ListSounds.Length>0)
-			audio.clip = ListSounds[Random.Range(0, ListSounds.Length - 1)];
+			audio.clip = ListSounds[Random.Range(0, ListSounds.Length)];
 		
 		
 	}

@@ -48,6 +48,7 @@ public class PresentationScreen02 : MonoBehaviour
 	
 	public virtual void SwitchToTitleScreen ()
 	{
-
+		titleScreen.SetActiveRecursively(true);
+		gameObject.SetActiveRecursively(false);
 	}
 }

@@ -48,11 +48,12 @@ public class TemplateITweenOrchestratorNomeDoScript : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Unlike the other steps, this sets the finished flag rather than reading it.
+	/// Like the other steps, this sets the finished flag and reports it.
 	/// </summary>
-	public virtual  void Terminou()
+	public virtual  bool Terminou()
 	{
 		this.TerminouITweenAnimation = true;
+		return this.TerminouITweenAnimation;
 	}
 
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Removes the object only when DestroyNow is called; timeOut is just printed.
+/// Removes the object timeOut seconds after it wakes, or when DestroyNow is called.
 /// </summary>
 [System.Serializable]
 public class TimedObjectDestructor : MonoBehaviour
@@ -17,6 +17,7 @@ public class TimedObjectDestructor : MonoBehaviour
 
 	void Awake()
 	{
+		Invoke("DestroyNow", timeOut);
 	}
 
 	void Update()

@@ -74,7 +74,7 @@ public class TopMoebius_A : MonoBehaviour
 			IteractivObject.renderer.material = MaterialOverGlow;
 			if (ListSounds.get_length() > 0)
 			{
-				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, checked(ListSounds.get_length() - 1))];
+				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
 				base.audio.Play();
 			}
 		}
@@ -95,7 +95,7 @@ public class TopMoebius_A : MonoBehaviour
 		}
 		if (ListSounds.get_length() > 0)
 		{
-			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, checked(ListSounds.get_length() - 1))];
+			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
 		}
 	}
 

@@ -4,10 +4,8 @@ using System;
 [Serializable]
 public class trigger : MonoBehaviour
 {
-	virtual public void Main()
+	virtual public void Awake()
 	{
-		// Main does not run as a Unity message in C#, so this line only takes effect if something
-		// calls Main explicitly.
 		gameObject.collider.isTrigger = true;
 	}
 }
