@@ -14,12 +14,9 @@ public class GuideTests
         return go.AddComponent<DirectionalWaypoint>();
     }
 
-    static AIDialog.Entry Line(AIDialog.Kind kind, string text, AudioClip sound = null, string anim = "")
-    {
-        return new AIDialog.Entry { kind = kind, message = text, sound = sound, animation = anim };
-    }
+    static AIDialog.Entry Line(AIDialog.Kind kind, string text) => new AIDialog.Entry { kind = kind, message = text };
 
-    // Inactive guide (with an Animation) heading for wp; activate it once configured.
+    // Inactive guide heading for wp; activate it once configured.
     static AIDirectionalWayPoint Guide(Vector3 pos, DirectionalWaypoint wp, Transform visitor, GameObject box, bool dialog)
     {
         var go = Scene.Inactive("Guide", pos, typeof(Animation));
@@ -30,21 +27,20 @@ public class GuideTests
         if (visitor) go.AddComponent<AIFollower>().TargetToFollow = visitor;
         if (dialog) go.AddComponent<AIDialog>().Entries = new[] {
             Line(AIDialog.Kind.Greeting, "Hello"),
-            Line(AIDialog.Kind.Say, "Look at this", new AudioClip("say", 1.5f), "wave"),
+            new AIDialog.Entry { kind = AIDialog.Kind.Say, message = "Look at this", sound = new AudioClip("say", 1.5f), animation = "wave" },
             Line(AIDialog.Kind.Goodby, "Goodbye") };
         return guide;
     }
 
     static GameObject Visitor(Vector3 pos)
     {
-        var go = new GameObject("Visitor");
-        go.transform.position = pos;
-        go.AddComponent<BoxCollider>();
+        var go = Scene.Inactive("Visitor", pos, typeof(BoxCollider));
+        go.active = true;
         return go;
     }
 
     [Fact]
-    public void GuideWalksToItsWaypointAndIsHandedOnToTheNext()
+    public void WalksToWaypointAndIsHandedOn()
     {
         Engine.Reset();
         var a = Waypoint("A", new Vector3(0, 0, 10));
@@ -65,7 +61,7 @@ public class GuideTests
     }
 
     [Fact]
-    public void GuideGreetsTalksOnTheKeyAndSaysGoodbye()
+    public void GreetsTalksOnKeyAndSaysGoodbye()
     {
         Engine.Reset();
         var box = new GameObject("Box").AddComponent<MessageBox>();
@@ -101,7 +97,7 @@ public class GuideTests
     }
 
     [Fact]
-    public void OtherWaypointsLeaveTheGuideAloneAndNoDialogSaysNothing()
+    public void WrongWaypointAndNoDialogChangeNothing()
     {
         Engine.Reset();
         var a = Waypoint("A", new Vector3(0, 0, 5));
@@ -118,7 +114,7 @@ public class GuideTests
         Assert.Equal(b, guide.WayPointToFollow);
         Assert.Equal("B", guide.GetMyNextWayPoint());
 
-        // Off to the side, so the line of sight misses waypoint B's trigger box.
+        // Aside, so the line of sight misses B's trigger.
         visitor.transform.position = guide.transform.position + new Vector3(2, 0, 2.5f);
         Engine.Run(1);
         Assert.True(guide.isStopedInFollow());
