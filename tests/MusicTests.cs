@@ -79,6 +79,7 @@ public class MusicTests
             seen.Add(zone.clip);
             Walk(10);
             Engine.Run(2.1f);
+            Assert.False(zone.isPlaying);
         }
         Assert.Subset(new HashSet<AudioClip>(tracks), seen);
         Assert.True(seen.Count > 1);

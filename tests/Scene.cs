@@ -27,10 +27,16 @@ static class Scene
         return go.AddComponent<Camera>();
     }
 
-    /// <summary>Moves the mouse to the screen centre and holds button 0 for one frame.</summary>
+    /// <summary>Moves the mouse to the screen centre and clicks.</summary>
     public static void ClickCentre()
     {
         Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+        Click();
+    }
+
+    /// <summary>Holds button 0 for one frame, then releases it.</summary>
+    public static void Click()
+    {
         Input.SetMouseButton(0, true);
         Engine.Step();
         Input.SetMouseButton(0, false);

@@ -21,14 +21,6 @@ public class ScreenTests
         return script;
     }
 
-    static void Click()
-    {
-        Input.SetMouseButton(0, true);
-        Engine.Step();
-        Input.SetMouseButton(0, false);
-        Engine.Step();
-    }
-
     [Fact]
     public void TitleScreenAnimatesInThenAClickFadesAndLoadsTheNextScene()
     {
@@ -43,7 +35,7 @@ public class ScreenTests
         Assert.Equal(new Vector3(0.5f, 0.5f, 0), title.Box_Back_01.transform.position);
         Assert.Equal(new Vector3(0.5f, 0.5f, 0), title.TextLine06.transform.position);
         Assert.Equal(0.5f, title.AthenaFace.guiTexture.color.a, 3);
-        Click();
+        Scene.Click();
         Engine.Run(2.5f);
         Assert.Equal(string.Empty, Application.loadedLevelName);
         Engine.Run(1);
@@ -83,7 +75,7 @@ public class ScreenTests
         Engine.Run(3.1f);
         Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 0.5f), fade.Fundo.guiTexture.color);
         Assert.Equal(new Vector3(0.5f, 0.5f, 0), labyrinth.AutorBeldaNia.transform.position);
-        Click();
+        Scene.Click();
         Engine.Run(2.9f);
         Assert.Equal(string.Empty, Application.loadedLevelName);
         Engine.Run(0.2f);
@@ -126,13 +118,13 @@ public class ScreenTests
         last.PulaCena = "Menu";
         first.gameObject.active = true;
         Engine.Step();
-        Click();
+        Scene.Click();
         Assert.True(second.gameObject.active);
-        Click();
+        Scene.Click();
         Engine.Run(1.1f);
         Assert.False(second.gameObject.active);
         Assert.True(last.gameObject.active);
-        Click();
+        Scene.Click();
         Engine.Run(1.1f);
         Assert.Equal("Menu", Application.loadedLevelName);
     }

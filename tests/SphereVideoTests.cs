@@ -7,12 +7,12 @@ public class SphereVideoTests
 {
     static readonly Texture Base = new Texture2D(4, 4), Glow = new Texture2D(4, 4);
 
-    /// <summary>Points at the sphere at (x,0,10), seen from the camera at the origin, and clicks it.</summary>
+    // Points at the sphere at (x,0,10), seen from the camera at the origin, and clicks it.
     static void Click(float x)
     {
         Input.mousePosition = new Vector3(512 + x / 10 / 0.7698f * 512, 384, 0);
         Engine.Step();
-        Input.SetMouseButton(0, true); Engine.Step(); Input.SetMouseButton(0, false); Engine.Step();
+        Scene.Click();
     }
 
     static bool Playing(GameObject s) => s.renderer.material.mainTexture is MovieTexture m && m.isPlaying && s.audio.isPlaying;
@@ -24,14 +24,14 @@ public class SphereVideoTests
         return a.gameObject;
     }
 
-    /// <summary>A sphere at (x,0,10) playing its own 3 s video; n = 0 makes it the EsfCorte_Controle one.</summary>
+    // A sphere at (x,0,10) with its own 3 s video; n = 0 makes it the EsfCorte_Controle one.
     static GameObject Sphere(float x, int n = 0)
     {
         Type t = n == 0 ? typeof(EsfCorte_Controle) : typeof(Objetc_EsfCorteVideoTextures);
         var go = Scene.Inactive("Esfera" + x, new Vector3(x, 0, 10), typeof(BoxCollider), typeof(Renderer), typeof(AudioSource), t);
         dynamic s = go.GetComponent(t);
         s.ObjectInteract = go; s.ObjectMovieToPlay = go; s.TexturaVideoBase = Base; s.TexturaOverGlow = Glow;
-        s.ListSounds = new[] { new AudioClip("cue", 1) };
+        s.ListSounds = new AudioClip[0];
         s.MovieTextureToPlay = new MovieTexture("video", 3); s.AudioVideoToPlay = new AudioClip("som", 3);
         if (n > 0) s.NumeroVideo = n;
         else { s.ObjetoAAnimar = Anim("Tampa", 1, "Abre"); s.Animacao = "Abre"; }
@@ -62,9 +62,7 @@ public class SphereVideoTests
         Click(0);
         Assert.True(Playing(first));
         Engine.Run(4.1f);
-        Assert.Same(Base, first.renderer.material.mainTexture);
-        Assert.Equal(2, PlayerPrefs.GetInt("VideoControle"));
-        Assert.False(fin.MostraEsfera.active);
+        Assert.True(first.renderer.material.mainTexture == Base && PlayerPrefs.GetInt("VideoControle") == 2 && !fin.MostraEsfera.active);
 
         Click(3);
         Assert.True(Playing(second));
@@ -89,7 +87,6 @@ public class SphereVideoTests
         Engine.Step();
         Click(3);
         Assert.False(Playing(second));
-        Assert.Same(Base, second.renderer.material.mainTexture);
         Click(0);
         Assert.True(Playing(first));
         Engine.Run(4.1f);

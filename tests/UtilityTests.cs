@@ -4,14 +4,6 @@ using Xunit;
 /// <summary>J17 utilities.</summary>
 public class UtilityTests
 {
-    static void Click()
-    {
-        Input.SetMouseButton(0, true);
-        Engine.Step();
-        Input.SetMouseButton(0, false);
-        Engine.Step();
-    }
-
     [Fact]
     public void ClickPausesTheSkyboxSwitchAndAgainResumesIt()
     {
@@ -25,11 +17,11 @@ public class UtilityTests
         sky.skybox1Material = sky1;
         sky.skybox2Material = sky2;
         Engine.Run(3);
-        Click();
+        Scene.Click();
         Assert.Equal(0, Time.timeScale);
         Engine.Run(5);
         Assert.Same(sky1, RenderSettings.skybox);
-        Click();
+        Scene.Click();
         Assert.Equal(1, Time.timeScale);
         Engine.Run(2.1f);
         Assert.Same(sky2, RenderSettings.skybox);

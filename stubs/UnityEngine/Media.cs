@@ -18,11 +18,16 @@ namespace UnityEngine
         public bool loop, playOnAwake = true;
         public float volume = 1, pitch = 1;
         bool playing;
-        float startedAt, oneShotUntil;
-        /// <summary>True for clip.length seconds after Play, for ever while loop.</summary>
-        public bool isPlaying => (playing && clip != null && (loop || Time.realtimeSinceStartup - startedAt < clip.length))
+        float startedAt, playedLength, oneShotUntil;
+        /// <summary>True for the played clip's length after Play, for ever while loop.</summary>
+        public bool isPlaying => (playing && (loop || Time.realtimeSinceStartup - startedAt < playedLength))
             || Time.realtimeSinceStartup < oneShotUntil;
-        public void Play() { playing = true; startedAt = Time.realtimeSinceStartup; }
+        public void Play()
+        {
+            playing = clip != null;
+            playedLength = playing ? clip.length : 0;
+            startedAt = Time.realtimeSinceStartup;
+        }
         public void Stop() { playing = false; oneShotUntil = 0; }
         public void Pause() => playing = false;
         public void PlayOneShot(AudioClip oneShot) => oneShotUntil = Time.realtimeSinceStartup + oneShot.length;
