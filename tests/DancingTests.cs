@@ -4,13 +4,6 @@ using Xunit;
 // J7: the automatic video sequence and the animated plane make ObjetoDanca float.
 public class DancingTests
 {
-    static GameObject Animated(string name, string clip)
-    {
-        var go = new GameObject(name);
-        go.AddComponent<Animation>().AddClip(new AnimationClip(clip, 1), clip);
-        return go;
-    }
-
     // A disabled ObjetoDanca on a child of parent, at (5, 5, 5).
     static ObjetoDanca Dancer(GameObject parent)
     {
@@ -38,9 +31,9 @@ public class DancingTests
         c.TexturaVideoBase = baseTexture;
         c.AudioVideoToPlay = new AudioClip("video", 2);
         c.espera = 0.5f;
-        c.ObjetoAAnimaInicial = Animated("Abre", "abre");
+        c.ObjetoAAnimaInicial = Scene.Animated("Abre", "abre");
         c.AnimacaoInicial = "abre";
-        c.ObjetoAAnimaFinal = Animated("Fecha", "fecha");
+        c.ObjetoAAnimaFinal = Scene.Animated("Fecha", "fecha");
         c.AnimacaoFinal = "fecha";
         var danca = Dancer(go);
         go.active = true;
@@ -65,7 +58,7 @@ public class DancingTests
         Engine.Reset();
         var go = Scene.Inactive("Plano", Vector3.zero, typeof(AnimaPlaneVd_A));
         var plane = go.GetComponent<AnimaPlaneVd_A>();
-        plane.ObjetoAAnimar = Animated("Giro", "gira");
+        plane.ObjetoAAnimar = Scene.Animated("Giro", "gira");
         plane.Animacao = "gira";
         var danca = Dancer(go);
         danca.range = new Vector3(1, 2, 0);
@@ -85,5 +78,30 @@ public class DancingTests
             moved = System.Math.Max(moved, offset.magnitude);
         }
         Assert.True(moved > 0.05f);
+    }
+
+    [Fact]
+    public void SilentVideoPlaysAfterItsWaitThenShowsTheBase()
+    {
+        Engine.Reset();
+        var screen = new GameObject("Tela");
+        screen.AddComponent<Renderer>();
+        screen.AddComponent<AudioSource>();
+        var go = Scene.Inactive("Video", Vector3.zero, typeof(ObjetcVideoTextAutomatico_NoAudio));
+        var v = go.GetComponent<ObjetcVideoTextAutomatico_NoAudio>();
+        var movie = new MovieTexture("video", 2);
+        v.ObjectToPlayVideo = screen;
+        v.MovieTextureToPlay = movie;
+        v.TexturaVideoBase = new Texture2D(4, 4);
+        v.AudioVideoToPlay = new AudioClip("video", 2);
+        v.espera = 1;
+        go.active = true;
+        Engine.Run(0.9f);
+        Assert.Same(v.TexturaVideoBase, screen.renderer.material.mainTexture);
+        Engine.Run(0.2f);
+        Assert.True(movie.isPlaying && screen.audio.isPlaying && v.Terminou() == false);
+        Engine.Run(2);
+        Assert.Same(v.TexturaVideoBase, screen.renderer.material.mainTexture);
+        Assert.True(v.Terminou() && !screen.audio.isPlaying);
     }
 }

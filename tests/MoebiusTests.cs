@@ -4,13 +4,6 @@ using Xunit;
 // J10: the Moebius top spins, animates and opens the wall on a click; the hyperboloid trigger sounds.
 public class MoebiusTests
 {
-    static GameObject Animated(string name, string clip)
-    {
-        var go = new GameObject(name);
-        go.AddComponent<Animation>().AddClip(new AnimationClip(clip, 1), clip);
-        return go;
-    }
-
     [Fact]
     public void ClickedTopSpinsAnimatesOpensTheWallAndIsDestroyed()
     {
@@ -25,9 +18,9 @@ public class MoebiusTests
         top.MaterialBase = new Material();
         top.MaterialOverGlow = new Material();
         top.ListSounds = new[] { new AudioClip("ping", 2) };
-        top.AnimaTopos = Animated("Topos", "topos");
+        top.AnimaTopos = Scene.Animated("Topos", "topos");
         top.ToposAnimacao = "topos";
-        var wall = top.MuroAbre_01 = Animated("Muro", "abre");
+        var wall = top.MuroAbre_01 = Scene.Animated("Muro", "abre");
         top.Muro_01Animacao = "abre";
         topo.active = true;
 
@@ -56,13 +49,13 @@ public class MoebiusTests
         trigger.collider.isTrigger = true;
         var h = trigger.GetComponent<HyperbolidTrigger>();
         h.ListSounds = new[] { new AudioClip("boom", 3) };
-        h.ObjetoHyperbolid = Animated("Hyperbolid", "gira");
+        h.ObjetoHyperbolid = Scene.Animated("Hyperbolid", "gira");
         h.ObjetoHyperbolid.AddComponent<Renderer>();
         h.MaterialHyperbolidGlowFinal = new Material();
         h.AnimacaoObjetoHyperbolid = "gira";
-        h.MuroHyperbolid = Animated("Muro", "abre");
+        h.MuroHyperbolid = Scene.Animated("Muro", "abre");
         h.AnimacaoMuroHyperbolid = "abre";
-        h.BoxCollidor = Animated("Caixa", "desce");
+        h.BoxCollidor = Scene.Animated("Caixa", "desce");
         h.AnimacaoBoxCollidor = "desce";
         var sphere = h.EsferaColisao = new GameObject("Esfera");
         sphere.AddComponent<BoxCollider>();
@@ -78,5 +71,20 @@ public class MoebiusTests
         Engine.Run(1.1f);
         Assert.True(sphere == null);
         Assert.True(h.MuroHyperbolid.animation.IsPlaying("abre"));
+    }
+
+    [Fact]
+    public void WallFlagIsSetTwentySecondsAfterStart()
+    {
+        Engine.Reset();
+        PlayerPrefs.SetInt("Heidegger_09", 1);
+        new GameObject("Muro").AddComponent<AtivarMuro>();
+        Engine.Step();
+        Assert.Equal(0, PlayerPrefs.GetInt("Heidegger_09"));
+        Engine.Run(19.8f);
+        Assert.Equal(0, AtivarMuro.play);
+        Engine.Run(0.3f);
+        Assert.Equal(1, PlayerPrefs.GetInt("Heidegger_09"));
+        Assert.Equal(1, AtivarMuro.play);
     }
 }

@@ -43,6 +43,14 @@ static class Scene
         Engine.Step();
     }
 
+    /// <summary>An object whose Animation holds one clip of a second.</summary>
+    public static GameObject Animated(string name, string clip)
+    {
+        var go = new GameObject(name);
+        go.AddComponent<Animation>().AddClip(new AnimationClip(clip, 1), clip);
+        return go;
+    }
+
     /// <summary>A CustomCursor with its GUITexture and two cursor textures; make it before scripts that find it in Awake.</summary>
     public static CustomCursor Cursor()
     {

@@ -171,6 +171,7 @@ public class TweenSequenceTests
         other.AddComponent<Renderer>().material.mainTexture = otherMovie;
         otherMovie.Play();
         var gone = new GameObject("Gone");
+        var swinging = new GameObject("Swinging");
         var baseTexture = new Texture2D(4, 4);
 
         Orchestrator("Seq", ActivationScriptMode.OnStart, null,
@@ -183,6 +184,7 @@ public class TweenSequenceTests
                 s.ObjectToPlay = screen; s.MovieTextureToPlay = movie; s.TexturaVideoBase = baseTexture; s.AudioClipToPlay = new AudioClip("intro", 1);
             }), "ITweenOrchestratorTocarVideoOrchestrator"),
             ScriptStep(Step<ITweenOrchestratorPararVideo>(s => s.ObjectVideoToStop = other), "ITweenOrchestratorPararVideo"),
+            ScriptStep(Step<TemplateITweenOrchestratorNomeDoScript>(s => s.ObjetoAExecutarITween = swinging), "TemplateITweenOrchestratorNomeDoScript"),
             ScriptStep(Step<ITweenOrchestratorDeactivateObject>(s => s.ObjetoAExecutarITween = gone), "ITweenOrchestratorDeactivateObject"));
         Engine.Run(0.5f);
         Assert.True(shown.renderer.enabled);
@@ -196,5 +198,7 @@ public class TweenSequenceTests
         Assert.Same(baseTexture, screen.renderer.material.mainTexture);
         Assert.False(otherMovie.isPlaying);
         Assert.False(gone.active);
+        Engine.Run(1.5f);
+        Assert.True(swinging.transform.position.x > 0);
     }
 }
