@@ -30,7 +30,6 @@ namespace UnityEngine
         {
             foreach (var c in Engine.coroutines.Where(c => c.owner == this && c.methodName == methodName)) c.done = true;
         }
-        public void StopAllCoroutines() => Engine.StopCoroutines(this);
         /// <summary>Calls the method after time seconds.</summary>
         public void Invoke(string methodName, float time) => StartCoroutine(Engine.InvokeLater(this, methodName, time));
         public static void print(object message) => Debug.Log(message);

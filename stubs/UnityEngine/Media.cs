@@ -29,7 +29,6 @@ namespace UnityEngine
             startedAt = Time.realtimeSinceStartup;
         }
         public void Stop() { playing = false; oneShotUntil = 0; }
-        public void Pause() => playing = false;
         public void PlayOneShot(AudioClip oneShot) => oneShotUntil = Time.realtimeSinceStartup + oneShot.length;
     }
 

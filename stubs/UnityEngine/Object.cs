@@ -95,11 +95,9 @@ namespace UnityEngine
             if (!active) return null;
             return GetComponent(type) ?? transform.children.Select(t => t.gameObject.GetComponentInChildren(type)).FirstOrDefault(c => c != null);
         }
-        public T GetComponentInChildren<T>() where T : Component => (T)GetComponentInChildren(typeof(T));
 
         public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
         public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
@@ -134,8 +132,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public Component GetComponent(string type) => gameObject.GetComponent(type);
         public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
-        public T GetComponentInChildren<T>() where T : Component => gameObject.GetComponentInChildren<T>();
-        public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
 
         public Light light => gameObject.light;
         public AudioSource audio => gameObject.audio;
@@ -144,7 +140,6 @@ namespace UnityEngine
         public GUITexture guiTexture => gameObject.guiTexture;
         public GUIText guiText => gameObject.guiText;
         public Camera camera => gameObject.camera;
-        public Collider collider => gameObject.collider;
     }
 
     public class Behaviour : Component

@@ -39,8 +39,6 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider { get; }
-        public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
         public Collision(Collider other) { collider = other; }
     }
 
@@ -73,7 +71,7 @@ namespace UnityEngine
                 if (!miss && near <= best)
                 {
                     best = near;
-                    hitInfo = new RaycastHit { collider = c, distance = near, point = ray.GetPoint(near) };
+                    hitInfo = new RaycastHit { collider = c };
                 }
             }
             return hitInfo.collider != null;
