@@ -8,7 +8,6 @@ using UnityEngine;
 public class DirectionalWaypoint : MonoBehaviour
 {
     public DirectionalWaypoint NextWayPoint;
-    public Color GizmoColor = new Color(0, 0, 1);
 
     public virtual void OnTriggerEnter(Collider other)
     {
@@ -19,13 +18,5 @@ public class DirectionalWaypoint : MonoBehaviour
 
         guide.WayPointToFollow = NextWayPoint;
         guide.SetMyNextWayPoint(NextWayPoint.name);
-    }
-
-    public virtual void OnDrawGizmos()
-    {
-        if (NextWayPoint == null)
-            return;
-        Gizmos.color = GizmoColor;
-        Gizmos.DrawLine(this.transform.position, NextWayPoint.transform.position);
     }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Step that enables the component named by NomeComponente on the target. The name must match the
+/// Step that disables the component named by NomeComponente on the target. The name must match the
 /// component type exactly.
 /// </summary>
 [System.Serializable]
@@ -33,7 +33,7 @@ public class ITweenOrchestratorDeactCompScript : MonoBehaviour {
 							// A missing name makes GetComponent return null. A component that is
 							// not a Behaviour makes the cast throw.
 							TerminouITweenAnimation = false;
-							((Behaviour)ObjetoAExecutarITween.GetComponent(NomeComponente)).enabled = true;
+							((Behaviour)ObjetoAExecutarITween.GetComponent(NomeComponente)).enabled = false;
 				}
 		
 				public virtual bool Terminou(){

@@ -51,6 +51,7 @@ public class PlaySoundEventsRandom : MonoBehaviour
 	}
 	
 	void  OnMouseDown (){
+		if (!onMouseClickDown) return;
 		RaycastHit hit= new RaycastHit();
 		
 		// Clicks farther than Distancia units from the camera do nothing.

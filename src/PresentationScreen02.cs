@@ -35,8 +35,8 @@ public class PresentationScreen02 : MonoBehaviour
 		nomeLabir.transform.position = new Vector3(0.5f,0.5f,0.5f);
 		presentsTextGT.transform.position = new Vector3(0.5f,0.5f,0.5f);
 		
-		// The grid fades in at 4 seconds, after the text has moved.
-		iTween.FadeFrom(FundoGrid, iTween.Hash("alpha", 0, "time", 0.6F, "delay", 4F));
+		// The grid fades in at 4 seconds, after the text has moved; then the title screen follows.
+		iTween.FadeFrom(FundoGrid, iTween.Hash("alpha", 0, "time", 0.6F, "delay", 4F, "oncomplete", "SwitchToTitleScreen", "oncompletetarget", gameObject));
 		// MoveFrom x -0.4 starts the name off the left edge and slides it to centre.
 		iTween.MoveFrom(nomeLabir, iTween.Hash("x", -0.4f, "time", 0.6F, "delay", tempo_01));
 		

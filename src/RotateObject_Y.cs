@@ -4,11 +4,11 @@ using UnityEngine;
 [System.Serializable]
 public class RotateObject_Y : MonoBehaviour
 {
-    // Degrees per second.
-    public float speed = 90;
+	// Degrees per second.
+	public float speed = 90;
 
-    public virtual void Update()
-    {
-        transform.rotation = transform.rotation * Quaternion.Euler(0, speed * Time.deltaTime, 0);
-    }
+	public virtual void Update()
+	{
+		transform.rotation = transform.rotation * Quaternion.Euler(0, speed * Time.deltaTime, 0);
+	}
 }

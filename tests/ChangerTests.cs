@@ -95,12 +95,16 @@ public class ChangerTests
     }
 
     [Fact]
-    public void SoundIgnoresFarClicksAndPlaysOnHoverWhenChosen()
+    public void SoundIgnoresFarClicksAndClicksWhenOffAndPlaysOnHoverWhenChosen()
     {
         var go = Target(15);
         var s = go.AddComponent<PlaySoundEventsRandom>();
         s.ListSounds = new[] { new AudioClip("x", 1) };
         s.ObjectToPlay = go;
+        Scene.ClickCentre();
+        Assert.False(go.audio.isPlaying);
+        go.transform.position = new Vector3(0, 0, 5);
+        s.onMouseClickDown = false;
         Scene.ClickCentre();
         Assert.False(go.audio.isPlaying);
         Input.mousePosition = Vector3.zero;

@@ -55,7 +55,8 @@ public class ScreenTests
         Engine.Run(3.5f);
         Assert.Equal(0.5f, presentation.nomeLabir.transform.position.x, 3);
         Assert.Equal(-0.2f, presentation.presentsTextGT.transform.position.x, 3);
-        presentation.gameObject.SendMessage("SwitchToTitleScreen");
+        Assert.False(presentation.titleScreen.active);
+        Engine.Run(1.2f);
         Assert.True(presentation.titleScreen.active);
         Assert.False(presentation.gameObject.active);
     }

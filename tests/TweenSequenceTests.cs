@@ -51,13 +51,20 @@ public class TweenSequenceTests
         Reset();
         var a = new GameObject("A");
         var b = new GameObject("B");
+        var stab = MoveTo(a, Vector3.zero, 0, true);
+        stab.FuncaoITween = ITweenFuncoes.StabHashtable;
+        stab.ConfiguracaoScriptITween = new BaseITweenDefaults { audioclipEnable = true, audioclip = new AudioClip("gong", 1) };
         Orchestrator("Seq", ActivationScriptMode.OnStart, null,
-            MoveTo(a, new Vector3(2, 0, 0), 1, true), MoveTo(b, new Vector3(0, 3, 0), 1, false));
+            MoveTo(a, new Vector3(2, 0, 0), 1, true), stab, MoveTo(b, new Vector3(0, 3, 0), 1, false));
         Engine.Run(0.5f);
         Assert.InRange(a.transform.position.x, 0.5f, 1.5f);
         Assert.Equal(Vector3.zero, b.transform.position);
-        Engine.Run(1.6f);
+        // The Stab step holds the last one while its clip plays.
+        Engine.Run(1);
         Assert.Equal(new Vector3(2, 0, 0), a.transform.position);
+        Assert.True(a.audio.isPlaying);
+        Assert.Equal(Vector3.zero, b.transform.position);
+        Engine.Run(1.9f);
         Assert.Equal(new Vector3(0, 3, 0), b.transform.position);
     }
 
@@ -161,7 +168,7 @@ public class TweenSequenceTests
         hidden.AddComponent<Renderer>();
         var door = Box("Door", Vector3.zero);
         var lamp = new GameObject("Lamp");
-        lamp.AddComponent<Light>().enabled = false;
+        lamp.AddComponent<Light>();
         var screen = new GameObject("Screen");
         screen.AddComponent<Renderer>();
         screen.AddComponent<AudioSource>();
@@ -190,7 +197,7 @@ public class TweenSequenceTests
         Assert.True(shown.renderer.enabled);
         Assert.False(hidden.renderer.enabled);
         Assert.True(door.collider.isTrigger);
-        Assert.True(lamp.light.enabled);
+        Assert.False(lamp.light.enabled);
         Assert.Same(movie, screen.renderer.material.mainTexture);
         Assert.True(movie.isPlaying && screen.audio.isPlaying);
         Assert.True(otherMovie.isPlaying && gone.active);

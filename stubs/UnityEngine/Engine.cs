@@ -77,7 +77,7 @@ namespace UnityEngine
         public static void Reset()
         {
             objects.Clear(); coroutines.Clear(); pendingDestroys.Clear(); scenes.Clear();
-            Log.Clear(); Errors.Clear(); Gizmos.lines.Clear(); Physics.touching.Clear(); PlayerPrefs.values.Clear();
+            Log.Clear(); Errors.Clear(); Physics.touching.Clear(); PlayerPrefs.values.Clear();
             pendingLevel = null; hovered = pressed = null; frame = 0; HasQuit = false;
             Time.Reset(); Input.Reset();
             Screen.width = 1024; Screen.height = 768; Screen.showCursor = true; Screen.lockCursor = false;
@@ -127,13 +127,6 @@ namespace UnityEngine
             }
             if (pendingLevel != null) LoadLevel();
             Input.EndFrame();
-        }
-
-        /// <summary>Calls OnDrawGizmos on every behaviour; the lines land in Gizmos.lines.</summary>
-        public static void DrawGizmos()
-        {
-            Gizmos.lines.Clear();
-            Each("OnDrawGizmos");
         }
 
         static void Each(string message)
@@ -286,8 +279,8 @@ namespace UnityEngine
 
         internal static void SendContact(Collider a, Collider b, string message, bool collision)
         {
-            Send(a.gameObject, message, collision ? (object)new Collision(b) : b);
-            Send(b.gameObject, message, collision ? (object)new Collision(a) : a);
+            Send(a.gameObject, message, collision ? new Collision() : b);
+            Send(b.gameObject, message, collision ? new Collision() : a);
         }
 
         /// <summary>Finds the object under the mouse (a GUI element first, else the nearest collider on the

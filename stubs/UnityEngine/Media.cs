@@ -15,13 +15,19 @@ namespace UnityEngine
     public sealed class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool loop, playOnAwake = true;
+        public bool playOnAwake = true;
         public float volume = 1, pitch = 1;
-        bool playing;
+        bool playing, looping;
         float startedAt, playedLength, oneShotUntil;
         /// <summary>True for the played clip's length after Play, for ever while loop.</summary>
         public bool isPlaying => (playing && (loop || Time.realtimeSinceStartup - startedAt < playedLength))
             || Time.realtimeSinceStartup < oneShotUntil;
+        /// <summary>A clip that has ended stays stopped when loop is set.</summary>
+        public bool loop
+        {
+            get => looping;
+            set { playing &= looping || Time.realtimeSinceStartup - startedAt < playedLength; looping = value; }
+        }
         public void Play()
         {
             playing = clip != null;
@@ -155,9 +161,7 @@ namespace UnityEngine
     public static class Gizmos
     {
         public static Color color = Color.white;
-        /// <summary>The lines drawn since Engine.DrawGizmos began, each {from, to}.</summary>
-        public static readonly List<Vector3[]> lines = new List<Vector3[]>();
-        public static void DrawLine(Vector3 from, Vector3 to) => lines.Add(new[] { from, to });
+        public static void DrawLine(Vector3 from, Vector3 to) { }
     }
 
     public static class RenderSettings

@@ -9,7 +9,6 @@ namespace UnityEngine
 {
     public class Collider : Component
     {
-        public bool enabled = true;
         public bool isTrigger;
         /// <summary>The box's size before the object's scale.</summary>
         internal virtual Vector3 BoxSize => Vector3.one;
@@ -29,25 +28,17 @@ namespace UnityEngine
     {
         internal override Vector3 BoxSize => new Vector3(1, 2, 1);
         /// <summary>Moves by speed (units per second, height ignored) times deltaTime.</summary>
-        public bool SimpleMove(Vector3 speed)
-        {
-            transform.position += new Vector3(speed.x, 0, speed.z) * Time.deltaTime;
-            return true;
-        }
+        public void SimpleMove(Vector3 speed) => transform.position += new Vector3(speed.x, 0, speed.z) * Time.deltaTime;
     }
 
-    public class Collision
-    {
-        public Collider collider { get; }
-        public Collision(Collider other) { collider = other; }
-    }
+    public class Collision { }
 
     public static class Physics
     {
         internal static readonly Dictionary<(Collider, Collider), bool> touching = new Dictionary<(Collider, Collider), bool>();
 
         static IEnumerable<Collider> Colliders() =>
-            Engine.objects.Where(g => g.active).SelectMany(g => g.components.OfType<Collider>()).Where(c => c && c.enabled);
+            Engine.objects.Where(g => g.active).SelectMany(g => g.components.OfType<Collider>()).Where(c => c);
 
         /// <summary>The nearest box the ray enters within distance; a box holding the origin is skipped.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)

@@ -119,11 +119,11 @@ public class iTween : MonoBehaviour
 	public static void RotateBy(GameObject target, Vector3 amount, float time) { RotateBy(target, Hash("amount", amount, "time", time)); }
 	public static void RotateUpdate(GameObject target, Vector3 rotation, float time) { RotateUpdate(target, Hash("rotation", rotation, "time", time)); }
 
-	// ---- Scale: localScale ----
+	// ---- Scale: localScale; By multiplies ----
 	public static void ScaleFrom(GameObject target, Hashtable args) { From(target, args, "scale", ScaleProp(target), VecTarget(args, "scale")); }
 	public static void ScaleTo(GameObject target, Hashtable args) { To(target, args, "scale", "to", ScaleProp(target), VecTarget(args, "scale")); }
 	public static void ScaleAdd(GameObject target, Hashtable args) { To(target, args, "scale", "add", ScaleProp(target), AddTarget(args, 1)); }
-	public static void ScaleBy(GameObject target, Hashtable args) { To(target, args, "scale", "by", ScaleProp(target), AddTarget(args, 1)); }
+	public static void ScaleBy(GameObject target, Hashtable args) { To(target, args, "scale", "by", ScaleProp(target), current => Vec(Vector3.Scale(Vec(current), AmountOrXYZ(args, 1)))); }
 	public static void ScaleUpdate(GameObject target, Hashtable args) { Step(args, ScaleProp(target), VecTarget(args, "scale")); }
 	public static void ScaleFrom(GameObject target, Vector3 scale, float time) { ScaleFrom(target, Hash("scale", scale, "time", time)); }
 	public static void ScaleTo(GameObject target, Vector3 scale, float time) { ScaleTo(target, Hash("scale", scale, "time", time)); }
@@ -145,21 +145,22 @@ public class iTween : MonoBehaviour
 	public static void ShakeRotation(GameObject target, Vector3 amount, float time) { ShakeRotation(target, Hash("amount", amount, "time", time)); }
 	public static void ShakeScale(GameObject target, Vector3 amount, float time) { ShakeScale(target, Hash("amount", amount, "time", time)); }
 
-	// ---- Stab: play audioclip once after the delay, then complete ----
+	// ---- Stab: play audioclip once after the delay, then complete when it has played (length / pitch) ----
 	public static void Stab(GameObject target, Hashtable args)
 	{
 		AudioSource source = Get(args, "audiosource") as AudioSource;
 		if (source == null) source = target.audio;
 		if (source == null) source = target.AddComponent<AudioSource>();
 		AudioClip clip = Get(args, "audioclip") as AudioClip;
-		iTween tween = Launch(target, args, "stab", "", () =>
+		iTween tween = null;
+		tween = Launch(target, args, "stab", "", () =>
 		{
 			source.volume = Float(args, "volume", source.volume);
 			source.pitch = Float(args, "pitch", source.pitch);
 			if (clip != null) source.PlayOneShot(clip);
+			tween.time = clip != null ? clip.length / source.pitch : 0;
 			return t => { };
 		});
-		tween.time = 0;
 	}
 	public static void Stab(GameObject target, AudioClip audioclip, float delay) { Stab(target, Hash("audioclip", audioclip, "delay", delay)); }
 
@@ -564,10 +565,11 @@ public class iTween : MonoBehaviour
 		if (t == null) return (Vector3)v;
 		return key == "rotation" ? t.eulerAngles : key == "scale" ? t.localScale : t.position;
 	}
-	static Vector3 AmountOrXYZ(Hashtable args)
+	// Axes not given are otherwise (0 to add, 1 to multiply).
+	static Vector3 AmountOrXYZ(Hashtable args, float otherwise = 0)
 	{
 		object amount = Get(args, "amount");
 		if (amount is Vector3) return (Vector3)amount;
-		return new Vector3(Float(args, "x", 0), Float(args, "y", 0), Float(args, "z", 0));
+		return new Vector3(Float(args, "x", otherwise), Float(args, "y", otherwise), Float(args, "z", otherwise));
 	}
 }
