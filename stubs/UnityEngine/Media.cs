@@ -20,13 +20,13 @@ namespace UnityEngine
         bool playing, looping;
         float startedAt, playedLength, oneShotUntil;
         /// <summary>True for the played clip's length after Play, for ever while loop.</summary>
-        public bool isPlaying => (playing && (loop || Time.realtimeSinceStartup - startedAt < playedLength))
-            || Time.realtimeSinceStartup < oneShotUntil;
+        bool ClipPlaying => playing && (looping || Time.realtimeSinceStartup - startedAt < playedLength);
+        public bool isPlaying => ClipPlaying || Time.realtimeSinceStartup < oneShotUntil;
         /// <summary>A clip that has ended stays stopped when loop is set.</summary>
         public bool loop
         {
             get => looping;
-            set { playing &= looping || Time.realtimeSinceStartup - startedAt < playedLength; looping = value; }
+            set { playing = ClipPlaying; looping = value; }
         }
         public void Play()
         {
