@@ -26,6 +26,7 @@ public class AIDirectionalWayPoint : MonoBehaviour
     private bool followingATarget = false;
     private bool sayGreetingOnFirstTime = true;
     private bool isSaySomething = false;
+    private Transform playerOnSay = null;
 
     public virtual void Start()
     {
@@ -158,18 +159,20 @@ public class AIDirectionalWayPoint : MonoBehaviour
 
     /// <summary>
     /// Precondition: targetToFollow is not null; it is looked up by name so a player without that
-    /// walker script is left alone.
+    /// walker script is left alone. That player is kept, so it gets its movement back even when
+    /// the target is dropped while the guide talks.
     /// </summary>
     public virtual void TryDesactivePlayerMovementOnSay()
     { 
+        playerOnSay = targetToFollow;
         if (targetToFollow.GetComponent("FPSWalker")) 
             ((Behaviour)targetToFollow.GetComponent("FPSWalker")).enabled = false; // desativa o movimento do player
     }
 
     public virtual void TryActivePlayerMovementOnSay()
     { 
-        if (targetToFollow.GetComponent("FPSWalker")) 
-            ((Behaviour)targetToFollow.GetComponent("FPSWalker")).enabled = true; // ativa o movimento do player
+        if (playerOnSay.GetComponent("FPSWalker")) 
+            ((Behaviour)playerOnSay.GetComponent("FPSWalker")).enabled = true; // ativa o movimento do player
     }
 
     /// <summary>
@@ -196,8 +199,8 @@ public class AIDirectionalWayPoint : MonoBehaviour
 
         }
 
-        // If the target was dropped while talking, targetToFollow is null here and this call
-        // throws, leaving isSaySomething set.
+        // The player whose movement was stopped gets it back, even if the target was dropped
+        // while talking.
         if( DesactivePlayerMovementOnSay )  TryActivePlayerMovementOnSay();
 
         isSaySomething = false;
@@ -235,9 +238,10 @@ public class AIDirectionalWayPoint : MonoBehaviour
     {
         while( true )
         {
-            // Looping is turned on every frame and only turned off when stopped near the target or
-            // when a clip is played.
-            GetComponent<AudioSource>().loop = true;
+            // Looping is turned on every frame that no clip plays, so a dialogue clip started with
+            // loop off is not repeated; it is turned off when stopped near the target.
+            if (!GetComponent<AudioSource>().isPlaying)
+                GetComponent<AudioSource>().loop = true;
             // Verifica se o target esta ok
             if (targetToFollow!=null)
             {

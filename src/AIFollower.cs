@@ -49,9 +49,9 @@ public class AIFollower : MonoBehaviour
 
             RaycastHit hit = new RaycastHit();
             Physics.Linecast(this.transform.position, TargetToFollow.position, out hit);
-            // If the line hits nothing, hit.collider is null and this throws; any other collider
-            // in between blocks sight.
-            if (hit.collider.gameObject != playerObjectReference)
+            // A line that hits nothing (a target without a collider) leaves sight clear; any other
+            // collider in between blocks it.
+            if (hit.collider != null && hit.collider.gameObject != playerObjectReference)
             { // Esta atrás de uma parede
                 objectAIDirectionalWayPoint.FollowTarget(null); // Manda pro o proximo waypoint
             }

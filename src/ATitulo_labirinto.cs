@@ -11,9 +11,11 @@ public class ATitulo_labirinto : MonoBehaviour
 
 	public Texture2D blackScreen;
 	public string PulaCena;
+	// Set while the fade to black runs, so further clicks start no second one.
+	private bool trocando = false;
 	
 	void OnEnable(){
-		
+		trocando = false;
 		// Staggered delays bring in the title first, then each line from below in order.
 		iTween.FadeFrom(Titulo_Labirinto , iTween.Hash("alpha", 0, "time" , 1, "delay" , 0.7));
 		iTween.MoveFrom (eXplicaObra , iTween.Hash("y" , -0.5 , "delay" , 1.4));	
@@ -24,7 +26,8 @@ public class ATitulo_labirinto : MonoBehaviour
 	}
 	
 	IEnumerator SwitchToPresentationScreen(){
-		
+		if (trocando) yield break;
+		trocando = true;
 		// Depth 99 draws the black fade over the rest of the scene.
 		iTween.CameraFadeAdd(blackScreen,99);
 		iTween.CameraFadeTo(1, 2);
@@ -36,7 +39,7 @@ public class ATitulo_labirinto : MonoBehaviour
 	}
 	
 	void Update () {
-	    // Each click starts another transition coroutine; several clicks run several in parallel.
+	    // Each click starts another transition coroutine; all but the first end at once.
 	    if (Input.GetMouseButtonDown(0))
 			{
 			StartCoroutine ( SwitchToPresentationScreen());

@@ -9,9 +9,12 @@ public class Agradece_03_Nome_TXT_JumpScene : MonoBehaviour
 	public string PulaCena;
 	public int tempoEspera = 1;
 	public Texture2D blackScreen;
+	// Set while the fade to black runs, so further clicks start no second one.
+	private bool trocando = false;
 	
 	
 	void OnEnable(){
+		trocando = false;
 		iTween.FadeFrom(NomeAgradecimento,iTween.Hash("alpha" , 0 , "time" , 0.8 , "delay" , 1));	
 		iTween.MoveFrom (TextoAgradecimento,iTween.Hash("x" , 3.5 , "time" , 0.8 , "delay" , 0.4));	
 		// Fade acts as a timer; completion triggers SwitchToProximoGrupo, which loads PulaCena.
@@ -21,11 +24,12 @@ public class Agradece_03_Nome_TXT_JumpScene : MonoBehaviour
 
 	
 	IEnumerator SwitchToProximoGrupo(){
-		
+		if (trocando) yield break;
+		trocando = true;
 	    iTween.CameraFadeAdd(blackScreen,99);
 		iTween.CameraFadeTo(1, 2);
-		// Fade is cut at one second of its two, then the scene is left.
-		yield return new WaitForSeconds (1);
+		// The scene is left once the two-second fade is done.
+		yield return new WaitForSeconds (2);
 		iTween.CameraFadeDestroy();
 		// Deactivating stops this Update, so further clicks cannot start another load.
 		gameObject.SetActiveRecursively(false);

@@ -19,7 +19,7 @@ public class AnimaPlaneVd_A : MonoBehaviour {
 	public IEnumerator Main (){
 			
 		ObjetoAAnimar.animation.Play(Animacao);
-		yield return new WaitForSeconds(ObjetoAAnimar.animation.clip.length);
+		yield return new WaitForSeconds(ObjetoAAnimar.animation.GetClip(Animacao).length);
 		
 		// Search includes this object and its children.
 		script = (ObjetoDanca)gameObject.GetComponentInChildren(typeof(ObjetoDanca));

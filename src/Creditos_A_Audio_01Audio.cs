@@ -17,10 +17,13 @@ public class Creditos_A_Audio_01Audio : MonoBehaviour
     public GameObject ProximoGrupo;
 	public int tempoEspera = 1;
     public Texture2D blackScreen;
+	// Set while the fade to black runs, so further clicks start no second one.
+	private bool trocando = false;
 
 
 	void OnEnable()
 	{
+		trocando = false;
 		iTween.ColorFrom(CreditosAudioTitulo, new Hashtable() {{ "color" , new Color(0,0,0,0)}});
 		iTween.ScaleFrom(CreditosAudioTitulo, new Hashtable() {{ "scale" , new Vector3(2f,2f,0f)}, { "time", 0.8f }  });
 		// Lists slide in from x 3.5 and -0.8 at 0.4 s and 0.6 s, after the title starts.
@@ -38,13 +41,15 @@ public class Creditos_A_Audio_01Audio : MonoBehaviour
 
 
     /// <summary>
-    /// Black overlay at depth 99 fades in over 2 s, but it is destroyed after 1 s, halfway through.
+    /// Black overlay at depth 99 fades in over 2 s and is destroyed once the fade is done.
     /// </summary>
     public IEnumerator SwitchToPresentationScreen()
     {
+        if (trocando) yield break;
+        trocando = true;
         iTween.CameraFadeAdd(blackScreen, 99);
         iTween.CameraFadeTo(1, 2);
-        yield return new WaitForSeconds(1);
+        yield return new WaitForSeconds(2);
         iTween.CameraFadeDestroy();
         // This object is disabled first, so its Update stops taking clicks before the next group
         // is enabled.

@@ -20,9 +20,12 @@ public class Creditos_A_Audio_03Trid : MonoBehaviour
     public Texture2D blackScreen;
 	public string PulaCena;
 	public int tempo = 1;
+	// Set while the fade to black runs, so further clicks start no second one.
+	private bool trocando = false;
 	
 	void OnEnable()
 	{
+		trocando = false;
 		iTween.ColorFrom(CreditosTitulo, new Hashtable() {{ "color" , new Color(0,0,0,0)}});
 		iTween.ScaleFrom(CreditosTitulo, new Hashtable() {{ "scale" , new Vector3(2f,2f,0f)}, { "time", 0.6f }  });
 		iTween.ColorFrom(CreditosAudioTitulo, new Hashtable() {{ "color" , new Color(0,0,0,0)}});
@@ -45,6 +48,8 @@ public class Creditos_A_Audio_03Trid : MonoBehaviour
 	/// </summary>
 	public IEnumerator SwitchToPresentationScreen()
 	{
+		if (trocando) yield break;
+		trocando = true;
         print("Vou ler a Cena");
         iTween.CameraFadeAdd(blackScreen, 99);
         iTween.CameraFadeTo(1, 2);
@@ -55,7 +60,7 @@ public class Creditos_A_Audio_03Trid : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Each click starts another coroutine; several clicks during the wait mean several loads.
+	/// Each click starts another coroutine; while one waits, the others end at once.
 	/// </summary>
 	void Update()
 	{

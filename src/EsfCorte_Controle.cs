@@ -161,7 +161,7 @@ public class EsfCorte_Controle : MonoBehaviour {
 		yield return new WaitForSeconds (audio.clip.length);
 
 		ObjetoAAnimar.animation.Play(Animacao);
-		yield return new WaitForSeconds(ObjetoAAnimar.animation.clip.length);
+		yield return new WaitForSeconds(ObjetoAAnimar.animation.GetClip(Animacao).length);
 		
 		ObjectMovieToPlay.renderer.material.mainTexture = TexturaVideoBase;
 		ObjectMovieToPlay.audio.Stop();

@@ -65,15 +65,14 @@ public class FinalEsferaCorte : MonoBehaviour {
 		Destroy(script);
 				
 		ObjetoEsferaCorte.animation.Play(AnimacaoUm);
-		// If the clip failed to start, the wait is skipped; clip.length is the default clip's
-		// length, not necessarily the one just played.
+		// If the clip failed to start, the wait is skipped; otherwise it lasts the clip just played.
 		if( ObjetoEsferaCorte.animation.isPlaying )
-			yield return new WaitForSeconds(ObjetoEsferaCorte.animation.clip.length);
+			yield return new WaitForSeconds(ObjetoEsferaCorte.animation.GetClip(AnimacaoUm).length);
 		
 		MostraEsfera.active = true;
 		ObjetoEsferaCorte.animation.Play(AnimacaoDois);
 		if( ObjetoEsferaCorte.animation.isPlaying )
-			yield return new WaitForSeconds(ObjetoEsferaCorte.animation.clip.length);	
+			yield return new WaitForSeconds(ObjetoEsferaCorte.animation.GetClip(AnimacaoDois).length);	
 		
 		MuroAbre_01.animation.Play(Muro_01Animacao);	
 		MuroAbre_02.animation.Play(Muro_02Animacao);	
@@ -82,7 +81,7 @@ public class FinalEsferaCorte : MonoBehaviour {
 		// Only the second wall's playback is waited on; all three walls are destroyed together
 		// afterwards.
 		if( MuroAbre_02.animation.isPlaying )
-			yield return new WaitForSeconds(MuroAbre_02.animation.clip.length);
+			yield return new WaitForSeconds(MuroAbre_02.animation.GetClip(Muro_02Animacao).length);
 		
 		Destroy(MuroAbre_01);
 		Destroy(MuroAbre_02);

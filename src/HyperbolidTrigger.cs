@@ -40,15 +40,15 @@ public class HyperbolidTrigger : MonoBehaviour
             this.ObjetoHyperbolid.animation.Play((string) this.AnimacaoObjetoHyperbolid, PlayMode.StopAll);
             if ((bool) this.ObjetoHyperbolid.animation.isPlaying)
             {
-                // The wait uses the length of the Animation's default clip.
-                yield return (object) new WaitForSeconds((float) this.ObjetoHyperbolid.animation.clip.length);
+                // The wait uses the length of the clip just played.
+                yield return (object) new WaitForSeconds((float) this.ObjetoHyperbolid.animation.GetClip(this.AnimacaoObjetoHyperbolid).length);
             }
             // The wall and the box start together, after the object's animation.
             this.MuroHyperbolid.animation.Play((string) this.AnimacaoMuroHyperbolid, PlayMode.StopAll);
             this.BoxCollidor.animation.Play((string) this.AnimacaoBoxCollidor, PlayMode.StopAll);
             if ((bool) this.BoxCollidor.animation.isPlaying)
             {
-                yield return (object) new WaitForSeconds((float) this.BoxCollidor.animation.clip.length);
+                yield return (object) new WaitForSeconds((float) this.BoxCollidor.animation.GetClip(this.AnimacaoBoxCollidor).length);
             }
         }
     }

@@ -24,6 +24,11 @@ public class ITweenOrchestrator : MonoBehaviour
 	/// </summary>
 	static bool BloquearMouse = false;
 	ConfiguracaoITweenScript ObjetoCorrente;
+	/// <summary>
+	/// Set when Update resets the flags of a finished run, so a parent that polls Terminou still
+	/// sees that run as finished; cleared when the next run starts.
+	/// </summary>
+	bool ExecucaoTerminou = false;
 	public void OnTriggerEnter(Collider other)
 	{
 		// Compared by name, not by reference, so any collider whose GameObject has that name
@@ -93,6 +98,7 @@ public class ITweenOrchestrator : MonoBehaviour
 				// the next run look finished on its first frame and drop the lock early.
 				SetCompletouAcaoListaScriptsITweenFalse(ListaScriptsITween);
 				BloquearMouse = false;
+				ExecucaoTerminou = true;
 			}
 			else
 			{
@@ -101,12 +107,11 @@ public class ITweenOrchestrator : MonoBehaviour
 				return;
 			}
 		}
-		// GetKey is true on every frame the key is held. With the mouse lock off, each such frame
-		// starts another sequence. With it on, the lock set by the first call stops repeats until
-		// the run ends.
+		// GetKeyDown is true only on the frame the key goes down, so holding it starts one
+		// sequence, with the mouse lock on or off.
 		if (TipoAtivacaoScript == ActivationScriptMode.OnEventkey)
 		{
-			if (Input.GetKey(TeclaParaAtivarScript))
+			if (Input.GetKeyDown(TeclaParaAtivarScript))
 			{
 				ExecutarScriptITween();
 			}
@@ -301,8 +306,7 @@ public class ITweenOrchestrator : MonoBehaviour
 		for (int cnt = 0; cnt < lista.Length; cnt++)
 		{
 			// ObjetoCorrente is one field shared by every running sequence, including sub-lists
-			// started below. OnReceiveComplete marks whichever entry was assigned here most
-			// recently.
+			// started below; OnReceiveComplete marks the entry that its tween carries instead.
 			ObjetoCorrente = lista[cnt];
 			// Cleared on entry so the wait below starts from false even if a previous run left it
 			// true.
@@ -417,24 +421,25 @@ public class ITweenOrchestrator : MonoBehaviour
 		if(atributos.xyzEnable)				ht.Add("y", atributos.xyz.y);
 		if(atributos.xyzEnable)				ht.Add("z", atributos.xyz.z);
 		// Added to every Hashtable, so each Hashtable-based tween calls OnReceiveComplete on this
-		// GameObject when it ends.
+		// GameObject with its own entry when it ends.
 		ht.Add("oncomplete", "OnReceiveComplete");
+		ht.Add("oncompleteparams", objeto);
 		ht.Add("oncompletetarget", gameObject);
 		objeto.SetHashtable(ht);
 	}
 	/// <summary>
-	/// Marks the entry in ObjetoCorrente at the time iTween calls back, which is the current step
-	/// only while the sequence is waiting on it.
+	/// Marks the entry whose tween ended, even while a sub-list runs beside its parent.
 	/// </summary>
-	public void OnReceiveComplete()
+	public void OnReceiveComplete(ConfiguracaoITweenScript objeto)
 	{
-		ObjetoCorrente.SetCompletouAcao(true);
+		objeto.SetCompletouAcao(true);
 	}
 	public void ExecutarScriptITween()
 	{
 		// The lock is set before the coroutine starts. A sequence with no blocking step runs to
 		// its end inside StartCoroutine, and the next Update then unlocks it.
 		if(EsteScriptTravaOMouse)BloquearMouse = true;
+		ExecucaoTerminou = false;
 
 		StartCoroutine(TocarSequencia(ListaScriptsITween));
 	}
@@ -444,6 +449,6 @@ public class ITweenOrchestrator : MonoBehaviour
 	/// </summary>
 	public bool Terminou()
 	{
-		return TerminouListaAcoes(ListaScriptsITween);
+		return ExecucaoTerminou || TerminouListaAcoes(ListaScriptsITween);
 	}
 }

@@ -25,7 +25,8 @@ public class ITweenOrchestratorTocarVideoOrchestrator : MonoBehaviour
 	
 
 	
-	private bool applyedDefaultTexture = false;
+	// Start shows the base texture, so it counts as applied until a video is played.
+	private bool applyedDefaultTexture = true;
 	public static bool rodandoVideo = false;
 	
 	
@@ -78,8 +79,8 @@ public class ITweenOrchestratorTocarVideoOrchestrator : MonoBehaviour
 	public virtual void Update ()
 	{
 			// applyedDefaultTexture lets the swap back to the base texture happen only once per
-			// playback.
-			if((!(ObjectToPlay.renderer.material.mainTexture as MovieTexture).isPlaying) && (applyedDefaultTexture == false))
+			// playback, and is checked first: the base texture is not a MovieTexture.
+			if((applyedDefaultTexture == false) && (!(ObjectToPlay.renderer.material.mainTexture as MovieTexture).isPlaying))
 				{
 
 					ObjectToPlay.renderer.material.mainTexture = TexturaVideoBase;

@@ -85,9 +85,8 @@ public class IndicadorMemorial : MonoBehaviour
 			customCursor.ChangeCursor("off");
 			IteractivObject.renderer.material = MaterialBase;
 			applyedDefaultTexture = true;
-			// This stops the AudioSource on IteractivObject, which need not be the one started
-			// above on this object.
-			IteractivObject.audio.Stop();
+			// Stops the hover sound started on this object's own AudioSource.
+			base.audio.Stop();
 		}
 		if (ListSounds.get_length() > 0)
 		{

@@ -20,10 +20,13 @@ public class MakeWith : MonoBehaviour
 	public Texture2D blackScreen;
 	public string PulaCena;
 	public int tempoEspera = 1;
+	// Set while the fade to black runs, so further clicks start no second one.
+	private bool trocando = false;
 
 
 	void OnEnable()
 	{
+		trocando = false;
 		// The cursor stays hidden in the next scene; nothing here shows it again.
 		Screen.showCursor = false;
 		// The logos start from transparent yellow (1,1,0,0) rather than transparent black.
@@ -43,20 +46,22 @@ public class MakeWith : MonoBehaviour
 	
 	
 	/// <summary>
-	/// The overlay is destroyed at 1 s, halfway into its 2 s fade, and then the scene loads.
+	/// The overlay is destroyed once its 2 s fade is done, and then the scene loads.
 	/// </summary>
 	public IEnumerator SwitchToPulaCena()
 	{
+		if (trocando) yield break;
+		trocando = true;
 		iTween.CameraFadeAdd(blackScreen, 99);
 		iTween.CameraFadeTo(1, 2);
-		yield return new WaitForSeconds(1);
+		yield return new WaitForSeconds(2);
 		iTween.CameraFadeDestroy();
 		Application.LoadLevel(PulaCena);
 	}
 	
 	
 	/// <summary>
-	/// Repeated clicks start overlapping coroutines.
+	/// Repeated clicks start coroutines that end at once while the first one runs.
 	/// </summary>
 	void Update()
 	{

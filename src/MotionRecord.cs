@@ -52,9 +52,9 @@ public class MotionRecord : MonoBehaviour {
 		Screen.lockCursor = true;
 		pScript = (PathFollow)GetComponent(typeof(PathFollow));
 		
-		guiRecording = GameObject.Find("MotionRecordGUI").guiText;
-		guiPercent = GameObject.Find("MotionGUI-Percent").guiText;
-		guiHelp = GameObject.Find("MotionGUI-Help").guiText;
+		guiRecording = GameObject.Find("MotionRecordGUI")?.guiText;
+		guiPercent = GameObject.Find("MotionGUI-Percent")?.guiText;
+		guiHelp = GameObject.Find("MotionGUI-Help")?.guiText;
 		
 		if(!guiRecording)
 			print("There needs to be a GUIText object called MotionRecordGUI!");
@@ -212,18 +212,18 @@ public class MotionRecord : MonoBehaviour {
 				EndRecording();
 			}
 			
+			// Shift scales sensitivity by 0.1 on press and by 10 on release; both are read in every
+			// mode, so they always fire as a pair.
+			if(Input.GetKeyDown("left shift") || Input.GetKeyDown("right shift")) {
+				keySensitivity *= 0.1f;
+			}
+			
+			if(Input.GetKeyUp("left shift") || Input.GetKeyUp("right shift")) {
+				keySensitivity *= 10f;
+			}
+			
 			//we only want to be able to control rotation and zoom if we are using either the normal camera rotation or the extra rotation and zoom is being edited.
 			if((pScript.extraRotation && editMode) || !pScript.extraRotation) {
-				// Shift scales sensitivity by 0.1 on press and by 10 on release; both must fire as
-				// a pair, or the value stays scaled.
-				if(Input.GetKeyDown("left shift") || Input.GetKeyDown("right shift")) {
-					keySensitivity *= 0.1f;
-				}
-				
-				if(Input.GetKeyUp("left shift") || Input.GetKeyUp("right shift")) {
-					keySensitivity *= 10f;
-				}
-			
 				// z axis rotation
 				if(Input.GetKey(".")||Input.GetKey("x")) {
 					zRotation -= keySensitivity*Time.deltaTime;
@@ -415,9 +415,9 @@ public class MotionRecord : MonoBehaviour {
 	
 	public virtual void EndRecording() {
 		recording = false;
-		done = true;
 		
-		// Any failure while copying or writing is printed, but the label still reads "Saved".
+		// Any failure while copying or writing is printed, and the label is left empty instead of
+		// reading "Saved".
 		try {
 			//set up the real extra rotations if we changed them and want to save them.
 			if(extraRotationExists) {
@@ -433,7 +433,8 @@ public class MotionRecord : MonoBehaviour {
 					zoom[i] = zoomCopy[i];
 			}
 			
-			StreamWriter sw = new StreamWriter(fileName+".txt");
+			// Closed on leaving the try block, also when writing fails.
+			using StreamWriter sw = new StreamWriter(fileName+".txt");
 
 			
 			// Rotation is written as space-separated x y z triples on one line, then a separator
@@ -460,12 +461,12 @@ public class MotionRecord : MonoBehaviour {
 			}
 			
 			sw.Close();
-
+			done = true;
 			
 		} catch(System.Exception e) {
 			print(e.Message);
 		}
 
-		guiRecording.text = "Saved";
+		guiRecording.text = done ? "Saved" : string.Empty;
 	}
 }

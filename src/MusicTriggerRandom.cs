@@ -32,9 +32,9 @@ public class MusicTriggerRandom : MonoBehaviour
     }
     public virtual void OnTriggerEnter(Collider other)
     {
-        // A new random clip is picked on every entry, from any collider, before the Player tag
-        // check.
-        if (this.ListSounds.Length > ((int) 0))
+        // A new random clip is picked on an entry from any collider, before the Player tag check,
+        // but only while no music plays, so a playing track is never switched.
+        if (this.ListSounds.Length > ((int) 0) && !this.audio.isPlaying)
         {
             this.audio.clip = (AudioClip) this.ListSounds[UnityEngine.Random.Range((int) 0, this.ListSounds.Length)];
         }

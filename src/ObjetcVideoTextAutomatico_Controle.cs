@@ -35,9 +35,8 @@ public class ObjetcVideoTextAutomatico_Controle : MonoBehaviour
 	virtual public IEnumerator PlayVideoTexture()
 	{
 		ObjetoAAnimaInicial.animation.Play(AnimacaoInicial, PlayMode.StopAll);
-		// The wait uses the animation's default clip length, which matches only when
-		// AnimacaoInicial is that default clip.
-		yield return new WaitForSeconds(ObjetoAAnimaInicial.animation.clip.length);
+		// The wait uses the length of the AnimacaoInicial clip.
+		yield return new WaitForSeconds(ObjetoAAnimaInicial.animation.GetClip(AnimacaoInicial).length);
 		// The floating component must exist on this object or a child; otherwise enabling it fails
 		// and the video never starts.
 		script = (ObjetoDanca) gameObject.GetComponentInChildren(typeof(ObjetoDanca));
@@ -66,7 +65,7 @@ public class ObjetcVideoTextAutomatico_Controle : MonoBehaviour
 		// captured base position.
 		script.enabled = false;
 		ObjetoAAnimaFinal.animation.Play(AnimacaoFinal, PlayMode.StopAll);
-		yield return new WaitForSeconds(ObjetoAAnimaFinal.animation.clip.length);
+		yield return new WaitForSeconds(ObjetoAAnimaFinal.animation.GetClip(AnimacaoFinal).length);
 		Terminou();
 	}
 	

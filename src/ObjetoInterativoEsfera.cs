@@ -115,7 +115,7 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 			customCursor.ChangeCursor("off");
 			IteractivObject.renderer.material = MaterialBase;
 			applyedDefaultTexture = true;
-			IteractivObject.audio.Stop();
+			base.audio.Stop();
 		}
 		// This runs regardless of state and only queues a clip for the next Play.
 		if (ListSounds.get_length() > 0)

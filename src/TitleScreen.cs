@@ -38,6 +38,9 @@ public class TitleScreen : MonoBehaviour
 	
 	public int tempo = 1;
 	
+	// Set while the fade to black runs, so further clicks start no second one.
+	private bool trocando = false;
+	
 	
 	//
 	// Scripts de Inicio
@@ -48,7 +51,7 @@ public class TitleScreen : MonoBehaviour
 	public virtual void  OnEnable ()
 	
 	{
-		
+		trocando = false;
 		
 		// The splat starts as transparent yellow at twice its size and shrinks back over 0.6
 		// seconds.
@@ -92,6 +95,8 @@ public class TitleScreen : MonoBehaviour
 	
 	public virtual IEnumerator  SwitchToPresentationScreen ()
 	{
+		if (trocando) yield break;
+		trocando = true;
 		// Depth 99 keeps the black overlay above the other GUI textures.
 		iTween.CameraFadeAdd(blackScreen,99);
 		iTween.CameraFadeTo(1,2);
@@ -111,7 +116,7 @@ public class TitleScreen : MonoBehaviour
 	public virtual  void Update ()
 	
 	{
-			// A left click starts the fade and the scene switch.
+			// A left click starts the fade and the scene switch, once.
 			if(Input.GetMouseButtonDown(0))
 					StartCoroutine(this.SwitchToPresentationScreen());
 		

@@ -91,7 +91,7 @@ public class TopMoebius_A : MonoBehaviour
 			customCursor.ChangeCursor("off");
 			IteractivObject.renderer.material = MaterialBase;
 			applyedDefaultTexture = true;
-			IteractivObject.audio.Stop();
+			base.audio.Stop();
 		}
 		if (ListSounds.get_length() > 0)
 		{
@@ -123,9 +123,8 @@ public class TopMoebius_A : MonoBehaviour
 				AnimaTopos.animation.Play(ToposAnimacao, PlayMode.StopAll);
 				if (AnimaTopos.animation.isPlaying)
 				{
-					// The wait uses the length of the default clip, which may differ from the
-					// named ToposAnimacao clip.
-					yield return new WaitForSeconds(AnimaTopos.animation.clip.length);
+					// The wait uses the length of the named ToposAnimacao clip.
+					yield return new WaitForSeconds(AnimaTopos.animation.GetClip(ToposAnimacao).length);
 				}
 				ObjetoDanca script2 = null;
 				script2 = (ObjetoDanca)GetComponentInChildren(typeof(ObjetoDanca));
@@ -135,7 +134,7 @@ public class TopMoebius_A : MonoBehaviour
 				MuroAbre_01.animation.Play(Muro_01Animacao, PlayMode.StopAll);
 				if (MuroAbre_01.animation.isPlaying)
 				{
-					yield return new WaitForSeconds(MuroAbre_01.animation.clip.length);
+					yield return new WaitForSeconds(MuroAbre_01.animation.GetClip(Muro_01Animacao).length);
 				}
 				// IteractivObject is destroyed last, after the wall animation wait, so the
 				// sequence finishes before its target disappears.

@@ -27,8 +27,8 @@ public class TravaCursor_RalroDex : MonoBehaviour
         }
         Event currentEvent = Event.current;
         // Leaves only for mouse events from a button other than the left one. Other event types
-        // pass.
-        if (currentEvent.button != ((int) 0) && ((bool) currentEvent.isMouse))
+        // pass, and so does Update, where there is no current event.
+        if (currentEvent != null && currentEvent.button != ((int) 0) && ((bool) currentEvent.isMouse))
         {
             return;
         }

@@ -28,14 +28,15 @@ public class GuideTests
         if (dialog) go.AddComponent<AIDialog>().Entries = new[] {
             Line(AIDialog.Kind.Greeting, "Hello"),
             new AIDialog.Entry { kind = AIDialog.Kind.Say, message = "Look at this", sound = new AudioClip("say", 1.5f), animation = "wave" },
-            Line(AIDialog.Kind.Goodby, "Goodbye") };
+            new AIDialog.Entry { kind = AIDialog.Kind.Goodby, message = "Goodbye", sound = new AudioClip("bye", 1) } };
         return guide;
     }
 
+    // A visitor with no collider: the guide's line of sight to it hits nothing.
     static GameObject Visitor(Vector3 pos)
     {
-        var go = Scene.Inactive("Visitor", pos, typeof(BoxCollider));
-        go.active = true;
+        var go = new GameObject("Visitor");
+        go.transform.position = pos;
         return go;
     }
 
@@ -86,13 +87,15 @@ public class GuideTests
         Engine.Run(1);
         Assert.True(guide.audio.isPlaying);
         Assert.True(guide.animation.IsPlaying("wave"));
-        Engine.Run(1);
-        Assert.False(guide.isSayingSomething());
 
+        // The visitor leaves while the guide still talks: the goodbye plays once, then the talk ends.
         visitor.transform.position = new Vector3(0, 0, 30);
         Engine.Run(0.1f);
         Assert.False(guide.isFollowingTarget());
         Assert.Equal("Guide: Goodbye", box.guiText.text);
+        Engine.Run(1.5f);
+        Assert.False(guide.audio.isPlaying);
+        Assert.False(guide.isSayingSomething());
         Assert.Empty(Engine.Errors);
     }
 
@@ -106,6 +109,7 @@ public class GuideTests
         a.NextWayPoint = b.NextWayPoint = c;
         var box = new GameObject("Box").AddComponent<MessageBox>();
         var visitor = Visitor(new Vector3(0, 0, 40));
+        visitor.AddComponent<BoxCollider>();
         var guide = Guide(Vector3.zero, b, visitor.transform, box.gameObject, false);
         guide.gameObject.active = true;
 

@@ -50,6 +50,8 @@ public class MotionRecordTests
             Input.SetKey("d", false);
             Input.SetKey("[", false);
             Press("q");
+            Engine.Run(1);
+            Assert.Equal("Saved", GameObject.Find("MotionRecordGUI").guiText.text);
 
             string[] lines = File.ReadAllLines(File_);
             float[] rot = lines[0].Split(' ').Select(float.Parse).ToArray();
@@ -92,6 +94,11 @@ public class MotionRecordTests
             Assert.Equal(10, path.moveSpeed);
             Assert.True(path.extraRotation);
             Assert.Equal(-10, path.pathRotation[0].y, 0);
+
+            // A file that can't be written is not reported as saved.
+            path.GetComponent<MotionRecord>().fileName = Path.Combine("no such folder", "PathRotation");
+            Press("q");
+            Assert.Equal("", GameObject.Find("MotionRecordGUI").guiText.text);
         }
         finally { File.Delete(File_); }
     }

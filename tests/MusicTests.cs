@@ -84,6 +84,14 @@ public class MusicTests
         Assert.Subset(new HashSet<AudioClip>(tracks), seen);
         Assert.True(seen.Count > 1);
         Assert.Equal(1, theme.volume);
+
+        // Someone else walking in and out leaves the playing track alone.
+        Walk(0);
+        AudioClip track = zone.clip;
+        var stranger = new GameObject("Stranger");
+        stranger.AddComponent<BoxCollider>();
+        for (int i = 0; i < 8; i++) { stranger.transform.position = new Vector3(i % 2 * 10, 0, 0); Engine.Step(); }
+        Assert.Same(track, zone.clip);
     }
 
     [Fact]

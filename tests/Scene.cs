@@ -43,11 +43,12 @@ static class Scene
         Engine.Step();
     }
 
-    /// <summary>An object whose Animation holds one clip of a second.</summary>
+    /// <summary>An object whose Animation holds a default clip of three seconds and the named clip of one.</summary>
     public static GameObject Animated(string name, string clip)
     {
         var go = new GameObject(name);
-        go.AddComponent<Animation>().AddClip(new AnimationClip(clip, 1), clip);
+        go.AddComponent<Animation>().AddClip(new AnimationClip("idle", 3), "idle");
+        go.animation.AddClip(new AnimationClip(clip, 1), clip);
         return go;
     }
 

@@ -99,7 +99,7 @@ public class ScreenTests
         Engine.Run(1);
         Assert.True(audioGroup.gameObject.active);
         Assert.True(audioGroup.CreditosLista_01.transform.position.x > 0.5f);
-        Engine.Run(3);
+        Engine.Run(4);
         Assert.False(audioGroup.gameObject.active);
         Assert.True(videoGroup.gameObject.active);
         Engine.Run(2);
@@ -122,11 +122,11 @@ public class ScreenTests
         Scene.Click();
         Assert.True(second.gameObject.active);
         Scene.Click();
-        Engine.Run(1.1f);
+        Engine.Run(2.1f);
         Assert.False(second.gameObject.active);
         Assert.True(last.gameObject.active);
         Scene.Click();
-        Engine.Run(1.1f);
+        Engine.Run(2.1f);
         Assert.Equal("Menu", Application.loadedLevelName);
     }
 
@@ -138,7 +138,7 @@ public class ScreenTests
         madeWith.PulaCena = "Credits";
         madeWith.gameObject.active = true;
         Assert.False(UnityEngine.Screen.showCursor);
-        Engine.Run(2.9f);
+        Engine.Run(3.9f);
         Assert.Equal(string.Empty, Application.loadedLevelName);
         Engine.Run(0.3f);
         Assert.Equal("Credits", Application.loadedLevelName);

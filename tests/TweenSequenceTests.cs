@@ -105,6 +105,7 @@ public class TweenSequenceTests
         onExit.ListaScriptsITween = new[] { MoveTo(new GameObject("X"), Vector3.one, 0.1f, false) };
         var onKey = Orchestrator("Key", ActivationScriptMode.OnEventkey, visitor, MoveTo(new GameObject("K"), Vector3.one, 0.1f, false));
         onKey.TeclaParaAtivarScript = KeyCode.E;
+        var k = onKey.ListaScriptsITween[0].GameObjectITween;
         onKey.EsteScriptTravaOMouse = onEnter.EsteScriptTravaOMouse = onExit.EsteScriptTravaOMouse = false;
 
         stranger.transform.position = zone.transform.position;
@@ -121,6 +122,10 @@ public class TweenSequenceTests
         Input.SetKey(KeyCode.E, true);
         Engine.Run(0.3f);
         Assert.True(onKey.Terminou());
+        // Holding the key ran the list once.
+        k.transform.position = Vector3.zero;
+        Engine.Run(0.3f);
+        Assert.Equal(Vector3.zero, k.transform.position);
     }
 
     [Fact]
@@ -134,7 +139,8 @@ public class TweenSequenceTests
         var withSubList = MoveTo(null, Vector3.zero, 0, false, MoveTo(c, new Vector3(1, 0, 0), 1, true));
         withSubList.FuncaoITween = ITweenFuncoes.NoneITween;
         withSubList.TemQueEsperarSubListaAcabar = true;
-        var inner = Orchestrator("Inner", ActivationScriptMode.None, null, MoveTo(f, new Vector3(0, 1, 0), 1, true));
+        // The chained orchestrator has a start object of its own, so its Update also runs.
+        var inner = Orchestrator("Inner", ActivationScriptMode.OnEventkey, c, MoveTo(f, new Vector3(0, 1, 0), 1, true));
         Orchestrator("Outer", ActivationScriptMode.OnStart, null,
             withSubList, MoveTo(d, new Vector3(1, 0, 0), 0.1f, false), ScriptStep(inner.gameObject, "ITweenOrchestrator"), MoveTo(g, new Vector3(1, 0, 0), 0.1f, false));
         Engine.Run(0.8f);
@@ -147,6 +153,20 @@ public class TweenSequenceTests
         Engine.Run(1.2f);
         Assert.Equal(new Vector3(0, 1, 0), f.transform.position);
         Assert.Equal(new Vector3(1, 0, 0), g.transform.position);
+    }
+
+    [Fact]
+    public void ASubListRunningBesideItsParentCompletesItsOwnBlockingSteps()
+    {
+        Reset();
+        var c = new GameObject("C");
+        var d = new GameObject("D");
+        var e = new GameObject("E");
+        var withSubList = MoveTo(null, Vector3.zero, 0, false, MoveTo(c, new Vector3(1, 0, 0), 1, true), MoveTo(e, new Vector3(1, 0, 0), 0.1f, false));
+        withSubList.FuncaoITween = ITweenFuncoes.NoneITween;
+        Orchestrator("Seq", ActivationScriptMode.OnStart, null, withSubList, MoveTo(d, new Vector3(1, 0, 0), 0.5f, true), MoveTo(d, new Vector3(2, 0, 0), 2, true));
+        Engine.Run(1.5f);
+        Assert.Equal(new Vector3(1, 0, 0), e.transform.position);
     }
 
     static GameObject Step<T>(Action<T> set) where T : MonoBehaviour
@@ -207,5 +227,6 @@ public class TweenSequenceTests
         Assert.False(gone.active);
         Engine.Run(1.5f);
         Assert.True(swinging.transform.position.x > 0);
+        Assert.Empty(Engine.Errors);
     }
 }

@@ -98,9 +98,6 @@ namespace UnityEngine
         {
             frame++;
             Time.Advance(dt);
-            Event.current = new Event();
-            for (int b = 0; b < 3; b++)
-                if (Input.GetMouseButtonDown(b)) { Event.current.isMouse = true; Event.current.button = b; break; }
             foreach (var mb in Live().Where(m => m.enabled && !m.started).ToList())
             {
                 mb.started = true;
@@ -369,10 +366,10 @@ namespace UnityEngine
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float v) ? v : 0;
     }
 
-    /// <summary>The current input event, as the host makes it each frame.</summary>
+    /// <summary>The current GUI event; there is no GUI pass here, so outside it, as in Update, it is null.</summary>
     public sealed class Event
     {
-        public static Event current { get; internal set; } = new Event();
+        public static Event current { get; }
         public int button;
         public bool isMouse;
     }

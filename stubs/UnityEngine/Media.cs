@@ -71,6 +71,7 @@ namespace UnityEngine
             startedAt = Time.time;
             return true;
         }
+        public AnimationClip GetClip(string name) => clips.TryGetValue(name, out AnimationClip c) ? c : null;
         public bool IsPlaying(string name) => isPlaying && clips.TryGetValue(name, out AnimationClip c) && c == playingClip;
         public void Stop() => playingClip = null;
     }

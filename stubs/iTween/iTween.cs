@@ -4,7 +4,7 @@
 // final value, sends "oncomplete" and removes itself. Paths are straight polylines, punch is a
 // decaying sine, shake is random. Keys read: a r g b alpha amount audioclip audiosource color delay
 // easetype includechildren ignoretimescale islocal looktarget looptype movetopath path pitch
-// position rotation scale time volume x y z oncomplete oncompletetarget onupdate; the rest (axis,
+// position rotation scale time volume x y z oncomplete oncompleteparams oncompletetarget onupdate; the rest (axis,
 // depth, line, lookahead, looktime, namedcolorvalue, percent, space, target, texture, type) have no
 // effect here.
 using System;
@@ -24,6 +24,7 @@ public class iTween : MonoBehaviour
 	bool ignoreTimeScale, pingPong, done;
 	EaseType ease;
 	string onComplete, onUpdate;
+	object onCompleteParams;
 	GameObject receiver;
 	// Called once the delay is over: reads the start value and returns the setter for an eased 0..1.
 	Func<Action<float>> begin;
@@ -319,7 +320,7 @@ public class iTween : MonoBehaviour
 			apply(1);
 			done = true;
 			Send(onUpdate);
-			Send(onComplete);
+			Send(onComplete, onCompleteParams);
 			Destroy(this);
 		}
 	}
@@ -329,9 +330,9 @@ public class iTween : MonoBehaviour
 		return ease == EaseType.easeInCubic ? t * t * t : t;
 	}
 
-	void Send(string message)
+	void Send(string message, object value = null)
 	{
-		if (!string.IsNullOrEmpty(message) && receiver != null) receiver.SendMessage(message, SendMessageOptions.DontRequireReceiver);
+		if (!string.IsNullOrEmpty(message) && receiver != null) receiver.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
 	}
 
 	static iTween Launch(GameObject target, Hashtable args, string type, string method, Func<Action<float>> begin)
@@ -346,6 +347,7 @@ public class iTween : MonoBehaviour
 		tween.pingPong = Parse(args, "looptype", LoopType.none) == LoopType.pingPong;
 		tween.ignoreTimeScale = Bool(args, "ignoretimescale", false);
 		tween.onComplete = Get(args, "oncomplete") as string;
+		tween.onCompleteParams = Get(args, "oncompleteparams");
 		tween.onUpdate = Get(args, "onupdate") as string;
 		tween.receiver = Get(args, "oncompletetarget") as GameObject;
 		if (tween.receiver == null) tween.receiver = target;
