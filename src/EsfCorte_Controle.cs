@@ -156,9 +156,8 @@ public class EsfCorte_Controle : MonoBehaviour {
 
 	
 	public IEnumerator EsperarVideo() {
-		// Waits on this object's cue clip length, not AudioVideoToPlay; this needs audio.clip to
-		// be set, which only happens once a cue was chosen.
-		yield return new WaitForSeconds (audio.clip.length);
+		// Waits for the video's own sound, AudioVideoToPlay, not this object's hover cue.
+		yield return new WaitForSeconds (AudioVideoToPlay.length);
 
 		ObjetoAAnimar.animation.Play(Animacao);
 		yield return new WaitForSeconds(ObjetoAAnimar.animation.GetClip(Animacao).length);

@@ -38,9 +38,8 @@ public class ObjetcVideoTextAutomatico_NoAudio : MonoBehaviour
 	
 	virtual public IEnumerator EsperarVideo()
 	{
-		// The video runs as long as the assigned audio clip; if none is assigned, the clip length
-		// cannot be read.
-		yield return new WaitForSeconds(ObjectToPlayVideo.audio.clip.length);
+		// The video runs for its own duration, with or without an audio clip.
+		yield return new WaitForSeconds(MovieTextureToPlay.duration);
 		ObjectToPlayVideo.renderer.material.mainTexture = TexturaVideoBase;
 		ObjectToPlayVideo.audio.Stop();
 		applyedDefaultTexture = true;

@@ -58,9 +58,10 @@ public class ObjetcVideoTextures_MOver : MonoBehaviour
 		((MovieTexture) (ObjectInterToPlay.renderer.material.mainTexture)).Stop();
 		((MovieTexture) (ObjectInterToPlay.renderer.material.mainTexture)).Play();
 		ObjectInterToPlay.audio.Play();
-		// Every mouse enter starts another coroutine, and none is stopped on exit, so an earlier
-		// wait can reset the texture during a later playback.
-		StartCoroutine(EsperarVideo());
+		// Every mouse enter starts the wait anew, so an earlier wait cannot reset the texture
+		// during a later playback.
+		StopCoroutine("EsperarVideo");
+		StartCoroutine("EsperarVideo");
 	}
 	
 	virtual public void OnMouseExit()
@@ -77,9 +78,8 @@ public class ObjetcVideoTextures_MOver : MonoBehaviour
 	
 	virtual public IEnumerator EsperarVideo()
 	{
-		// Waits on this object's AudioSource clip, not on ObjectInterToPlay's, so the two must
-		// hold clips of matching length.
-		yield return new WaitForSeconds(audio.clip.length);
+		// Waits for the video's sound, AudioVideoToPlay, the clip played on ObjectInterToPlay.
+		yield return new WaitForSeconds(AudioVideoToPlay.length);
 		ObjectInterToPlay.renderer.material.mainTexture = TexturaVideoBase;
 		ObjectInterToPlay.audio.Stop();
 		applyedDefaultTexture = true;

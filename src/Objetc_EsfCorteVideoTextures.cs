@@ -127,9 +127,7 @@ public class Objetc_EsfCorteVideoTextures : MonoBehaviour
 				((MovieTexture) (ObjectMovieToPlay.renderer.material.mainTexture)).Play();
 				ObjectMovieToPlay.audio.Play();
 				estaTocando = true;
-				// The wait uses this object's own audio clip length, which by now holds the last
-				// hover sound rather than the video's audio; with no hover sound assigned the clip
-				// may be empty.
+				// The wait lasts the video's own sound, AudioVideoToPlay, not the last hover sound.
 				StartCoroutine(EsperarVideo());
 			}
 		}
@@ -151,7 +149,7 @@ public class Objetc_EsfCorteVideoTextures : MonoBehaviour
 	
 	virtual public IEnumerator EsperarVideo()
 	{
-		yield return new WaitForSeconds(audio.clip.length);
+		yield return new WaitForSeconds(AudioVideoToPlay.length);
 		ObjectMovieToPlay.renderer.material.mainTexture = TexturaVideoBase;
 		ObjectMovieToPlay.audio.Stop();
 		applyedDefaultTexture = true;

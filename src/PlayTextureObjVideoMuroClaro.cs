@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Hovering shows a glow texture and random sound; clicking plays the movie on ObjectToPlayVideo
-/// until this object's current clip length has elapsed.
+/// for the length of its sound, AudioClipToPlay.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
 public class PlayTextureObjVideoMuroClaro : MonoBehaviour
@@ -66,8 +66,9 @@ public class PlayTextureObjVideoMuroClaro : MonoBehaviour
 		ObjectToPlayVideo.renderer.material.mainTexture = TexturaVideoBase;
 		audio.Stop();
 		estaTocando = false;
-		// Preselects a clip on exit; an empty ListSounds makes this index fail.
-		audio.clip = ListSounds[Random.Range (0, ListSounds.Length)];
+		// Preselects a clip on exit, when there is one.
+		if (ListSounds.Length > 0)
+			audio.clip = ListSounds[Random.Range (0, ListSounds.Length)];
 		}
 	}
 	
@@ -93,7 +94,9 @@ public class PlayTextureObjVideoMuroClaro : MonoBehaviour
 		((MovieTexture)ObjectToPlayVideo.renderer.material.mainTexture).Stop ();
 		((MovieTexture)ObjectToPlayVideo.renderer.material.mainTexture).Play ();
 		ObjectToPlayVideo.audio.Play();
-		StartCoroutine (EsperarVideo ());
+		// A click while a video plays restarts it, so the earlier wait is stopped.
+		StopCoroutine ("EsperarVideo");
+		StartCoroutine ("EsperarVideo");
 	}
 	
 	public bool Terminou()
@@ -103,9 +106,8 @@ public class PlayTextureObjVideoMuroClaro : MonoBehaviour
 	
 	IEnumerator EsperarVideo()
 	{
-		// Waits on this object's own audio clip, not AudioClipToPlay, so the wait follows whatever
-		// hover clip was last assigned.
-		yield return new WaitForSeconds(audio.clip.length);
+		// Waits for the video's sound, AudioClipToPlay, not the hover clip on this object.
+		yield return new WaitForSeconds(AudioClipToPlay.length);
 		ObjectToPlayVideo.renderer.material.mainTexture = TexturaVideoBase;
 		applyedDefaultTexture = true;
 		terminouVideo = true;

@@ -148,7 +148,9 @@ public class PlayTextureVideoMuroClaro : MonoBehaviour{
 			
 			estaTocando = true;
 			
-			StartCoroutine(EsperarVideo());
+			// A wait left from an earlier play, cut short by leaving, must not end this one.
+			StopCoroutine("EsperarVideo");
+			StartCoroutine("EsperarVideo");
 			
 		}
 		
@@ -158,9 +160,8 @@ public class PlayTextureVideoMuroClaro : MonoBehaviour{
 	}
 	
 	public IEnumerator EsperarVideo() {
-		// Waits for audio.clip, the clip on this object's source, which is the last hover cue and
-		// not AudioClipToPlay.
-		yield return new WaitForSeconds (audio.clip.length);
+		// Waits for the video's soundtrack, AudioClipToPlay, not the hover cue on this object.
+		yield return new WaitForSeconds (AudioClipToPlay.length);
 		
 		ObjectMuroToPlay.renderer.material.mainTexture = TexturaVideoBase;
 		

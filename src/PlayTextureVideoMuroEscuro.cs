@@ -150,7 +150,9 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 			SolAnimado.animation.Play("SUN_Diminui_LAB01");
 			
 			
-			StartCoroutine(EsperarVideo());
+			// A wait left from an earlier play, cut short by leaving, must not end this one.
+			StopCoroutine("EsperarVideo");
+			StartCoroutine("EsperarVideo");
 			
 		}
 		
@@ -160,9 +162,8 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 	}
 	
 	public IEnumerator EsperarVideo() {
-		// The timer is not cancelled by OnMouseExit, so it can still fire later and replay the sun
-		// animation and reset the wall.
-		yield return new WaitForSeconds (audio.clip.length);
+		// Lasts the video's soundtrack; a new play stops the wait of the one before.
+		yield return new WaitForSeconds (AudioClipToPlay.length);
 		
 		ObjectMuroToPlay.renderer.material.mainTexture = TexturaVideoBase;
 		SolAnimado.animation.Play("SUN_Aumenta_LAB01");

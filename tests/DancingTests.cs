@@ -93,13 +93,12 @@ public class DancingTests
         v.ObjectToPlayVideo = screen;
         v.MovieTextureToPlay = movie;
         v.TexturaVideoBase = new Texture2D(4, 4);
-        v.AudioVideoToPlay = new AudioClip("video", 2);
         v.espera = 1;
         go.active = true;
         Engine.Run(0.9f);
         Assert.Same(v.TexturaVideoBase, screen.renderer.material.mainTexture);
         Engine.Run(0.2f);
-        Assert.True(movie.isPlaying && screen.audio.isPlaying && v.Terminou() == false);
+        Assert.True(movie.isPlaying && v.Terminou() == false);
         Engine.Run(2);
         Assert.Same(v.TexturaVideoBase, screen.renderer.material.mainTexture);
         Assert.True(v.Terminou() && !screen.audio.isPlaying);

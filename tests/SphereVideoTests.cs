@@ -24,19 +24,23 @@ public class SphereVideoTests
         return a.gameObject;
     }
 
-    // A sphere at (x,0,10) with its own 3 s video; n = 0 makes it the EsfCorte_Controle one.
+    // A sphere at (x,0,10) that plays its own 3 s video on a screen of the same name; n = 0 makes it the
+    // EsfCorte_Controle one. Returns the screen.
     static GameObject Sphere(float x, int n = 0)
     {
         Type t = n == 0 ? typeof(EsfCorte_Controle) : typeof(Objetc_EsfCorteVideoTextures);
         var go = Scene.Inactive("Esfera" + x, new Vector3(x, 0, 10), typeof(BoxCollider), typeof(Renderer), typeof(AudioSource), t);
+        var screen = new GameObject(go.name);
+        screen.AddComponent<Renderer>();
+        screen.AddComponent<AudioSource>();
         dynamic s = go.GetComponent(t);
-        s.ObjectInteract = go; s.ObjectMovieToPlay = go; s.TexturaVideoBase = Base; s.TexturaOverGlow = Glow;
+        s.ObjectInteract = go; s.ObjectMovieToPlay = screen; s.TexturaVideoBase = Base; s.TexturaOverGlow = Glow;
         s.ListSounds = new AudioClip[0];
         s.MovieTextureToPlay = new MovieTexture("video", 3); s.AudioVideoToPlay = new AudioClip("som", 3);
         if (n > 0) s.NumeroVideo = n;
         else { s.ObjetoAAnimar = Anim("Tampa", 1, "Abre"); s.Animacao = "Abre"; }
         go.active = true;
-        return go;
+        return screen;
     }
 
     static void Room() { Scene.MainCamera(Vector3.zero); Scene.Cursor(); }

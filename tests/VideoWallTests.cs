@@ -20,6 +20,15 @@ public class VideoWallTests
         return Scene.Inactive("Muro", new Vector3(0, 0, z), typeof(BoxCollider), typeof(Renderer), typeof(AudioSource), typeof(T)).GetComponent<T>();
     }
 
+    // A screen named like the wall, with the renderer and sound that the wall's script plays on.
+    static GameObject Screen()
+    {
+        var go = new GameObject("Muro");
+        go.AddComponent<Renderer>();
+        go.AddComponent<AudioSource>();
+        return go;
+    }
+
     static GameObject Music()
     {
         var music = new GameObject("Musica").AddComponent<AudioSource>();
@@ -32,7 +41,8 @@ public class VideoWallTests
     {
         Engine.Reset();
         var s = Wall<PlayTextureVideoMuroClaro>();
-        s.ObjectMuroToPlay = s.gameObject; s.MovieTextureToPlay = Movie; s.TexturaVideoBase = Base; s.TexturaOverGlow = Glow;
+        var v = Screen();
+        s.ObjectMuroToPlay = v; s.MovieTextureToPlay = Movie; s.TexturaVideoBase = Base; s.TexturaOverGlow = Glow;
         s.AudioClipToPlay = Sound; s.ListSounds = new[] { new AudioClip("cue0", 1), new AudioClip("cue1", 1) };
         s.Musica = Music();
         s.gameObject.active = true;
@@ -41,20 +51,21 @@ public class VideoWallTests
         for (int i = 0; i < 40 && !second; i++)
         {
             Mouse(Centre);
-            Assert.True(s.renderer.material.mainTexture == Glow && s.audio.isPlaying);
+            Assert.True(v.renderer.material.mainTexture == Glow && s.audio.isPlaying);
             second = s.audio.clip == s.ListSounds[1];
             Mouse(Away);
-            Assert.Same(Base, s.renderer.material.mainTexture);
+            Assert.Same(Base, v.renderer.material.mainTexture);
         }
         Assert.True(second, "the second hover sound is never chosen");
         Mouse(Centre);
         Scene.ClickCentre();
-        Assert.Same(Movie, s.renderer.material.mainTexture);
+        Assert.Same(Movie, v.renderer.material.mainTexture);
         Engine.Run(1.1f);
-        Assert.True(Movie.isPlaying && s.audio.isPlaying && s.audio.clip == Sound);
+        // The video runs for its soundtrack, longer than the hover cue.
+        Assert.True(v.renderer.material.mainTexture == Movie && Movie.isPlaying && v.audio.isPlaying && v.audio.clip == Sound);
         Assert.False(s.Musica.audio.isPlaying);
         Mouse(Away);
-        Assert.True(s.renderer.material.mainTexture == Base && !s.audio.isPlaying);
+        Assert.True(v.renderer.material.mainTexture == Base && !v.audio.isPlaying);
         Engine.Run(1.1f);
         Assert.True(s.Musica.audio.isPlaying && s.Musica.audio.volume > 0.99f);
     }
@@ -75,7 +86,14 @@ public class VideoWallTests
         Assert.True(light.active);
         Scene.ClickCentre();
         Assert.True(Movie.isPlaying && s.audio.isPlaying && sun.IsPlaying("SUN_Diminui_LAB01"));
-        Engine.Run(4);
+        // Leaving cuts the video short; played again, it is not ended by the first play's wait.
+        Engine.Run(1);
+        Mouse(Away);
+        Mouse(Centre);
+        Scene.ClickCentre();
+        Engine.Run(3);
+        Assert.True(s.renderer.material.mainTexture == Movie && light.active);
+        Engine.Run(1.2f);
         Assert.True(s.renderer.material.mainTexture == Base && sun.IsPlaying("SUN_Aumenta_LAB01") && !light.active);
     }
 
@@ -84,16 +102,24 @@ public class VideoWallTests
     {
         Engine.Reset();
         var s = Wall<PlayTextureObjVideoMuroClaro>();
-        s.ObjectToPlayVideo = s.gameObject; s.MovieTextureToPlay = Movie; s.TexturaVideoBase = Base; s.TexturaOverGlow = Glow;
+        var v = Screen();
+        s.ObjectToPlayVideo = v; s.MovieTextureToPlay = Movie; s.TexturaVideoBase = Base; s.TexturaOverGlow = Glow;
         s.AudioClipToPlay = Sound; s.ListSounds = new[] { new AudioClip("cue", 1) };
         s.gameObject.active = true;
         Mouse(Centre);
-        Assert.True(s.renderer.material.mainTexture == Glow && s.audio.isPlaying);
+        Assert.True(v.renderer.material.mainTexture == Glow && s.audio.isPlaying);
         Scene.ClickCentre();
         Mouse(Away);
-        Assert.True(s.renderer.material.mainTexture == Movie && Movie.isPlaying && s.audio.isPlaying && s.audio.clip == Sound);
-        Engine.Run(4);
-        Assert.Same(Base, s.renderer.material.mainTexture);
+        Assert.True(v.renderer.material.mainTexture == Movie && Movie.isPlaying && v.audio.isPlaying && v.audio.clip == Sound);
+        Engine.Run(2);
+        Assert.Same(Movie, v.renderer.material.mainTexture);
+        Engine.Run(2);
+        Assert.Same(Base, v.renderer.material.mainTexture);
+        // With no hover sounds, pointing at it and away is quiet.
+        s.ListSounds = new AudioClip[0];
+        Mouse(Centre);
+        Mouse(Away);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -101,16 +127,26 @@ public class VideoWallTests
     {
         Engine.Reset();
         var s = Wall<ObjetcVideoTextures_MOver>(20);
-        s.ObjectInterToPlay = s.gameObject; s.MovieTextureToPlay = Movie; s.TexturaVideoBase = Base; s.AudioVideoToPlay = Sound;
+        var v = Screen();
+        s.ObjectInterToPlay = v; s.MovieTextureToPlay = Movie; s.TexturaVideoBase = Base; s.AudioVideoToPlay = Sound;
         s.gameObject.active = true;
         Mouse(Centre);
         Assert.False(Movie.isPlaying);
         Mouse(Away);
         s.transform.position = new Vector3(0, 0, 5);
         Mouse(Centre);
-        Assert.True(s.renderer.material.mainTexture == Movie && Movie.isPlaying && s.audio.isPlaying);
+        Assert.True(v.renderer.material.mainTexture == Movie && Movie.isPlaying && v.audio.isPlaying);
         Mouse(Away);
-        Assert.True(s.renderer.material.mainTexture == Base && !s.audio.isPlaying);
+        Assert.True(v.renderer.material.mainTexture == Base && !v.audio.isPlaying);
+        // Pointed at again, it plays for the video's length, not ended by an earlier pointing's wait.
+        Mouse(Centre);
+        Engine.Run(2);
+        Mouse(Away);
+        Mouse(Centre);
+        Engine.Run(2.5f);
+        Assert.True(v.renderer.material.mainTexture == Movie && v.audio.isPlaying);
+        Engine.Run(2);
+        Assert.True(v.renderer.material.mainTexture == Base && !v.audio.isPlaying);
     }
 
     [Fact]
