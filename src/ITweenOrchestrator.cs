@@ -93,9 +93,9 @@ public class ITweenOrchestrator : MonoBehaviour
 		{
 			if(TerminouListaAcoes(ListaScriptsITween))
 			{
-				// The flags must be reset before unlocking. TocarSequencia clears each entry only
-				// when it reaches it, so a last entry still true from the previous run would make
-				// the next run look finished on its first frame and drop the lock early.
+				// The flags must be reset before unlocking. A last entry still true from this run
+				// would make the list look finished again while another orchestrator's run holds
+				// the lock, and drop that lock early.
 				SetCompletouAcaoListaScriptsITweenFalse(ListaScriptsITween);
 				BloquearMouse = false;
 				ExecucaoTerminou = true;
@@ -440,6 +440,9 @@ public class ITweenOrchestrator : MonoBehaviour
 		// its end inside StartCoroutine, and the next Update then unlocks it.
 		if(EsteScriptTravaOMouse)BloquearMouse = true;
 		ExecucaoTerminou = false;
+		// Flags left from a run that no Update reset (no start object) must not make this one
+		// look finished.
+		SetCompletouAcaoListaScriptsITweenFalse(ListaScriptsITween);
 
 		StartCoroutine(TocarSequencia(ListaScriptsITween));
 	}

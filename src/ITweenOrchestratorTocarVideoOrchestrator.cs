@@ -44,8 +44,10 @@ public class ITweenOrchestratorTocarVideoOrchestrator : MonoBehaviour
 	public virtual void Start ()
 	{
 
-		// The base texture is shown until a video is played.
-		ObjectToPlay.renderer.material.mainTexture = TexturaVideoBase;	
+		// The base texture is shown until a video is played, unless an orchestrator that
+		// started first has already played it.
+		if (applyedDefaultTexture)
+			ObjectToPlay.renderer.material.mainTexture = TexturaVideoBase;	
 		
 	}
 

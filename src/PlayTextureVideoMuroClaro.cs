@@ -97,6 +97,8 @@ public class PlayTextureVideoMuroClaro : MonoBehaviour{
 		
 		if( customCursor &&  useCustomCursor && estaTocando == use){
 			customCursor.ChangeCursor("off");
+			// The video is cut short, so its wait must not reset the wall later.
+			StopCoroutine("EsperarVideo");
 			terminouVideo = true;
 			ObjectMuroToPlay.renderer.material.mainTexture = TexturaVideoBase;
 			applyedDefaultTexture=true;
@@ -148,8 +150,6 @@ public class PlayTextureVideoMuroClaro : MonoBehaviour{
 			
 			estaTocando = true;
 			
-			// A wait left from an earlier play, cut short by leaving, must not end this one.
-			StopCoroutine("EsperarVideo");
 			StartCoroutine("EsperarVideo");
 			
 		}

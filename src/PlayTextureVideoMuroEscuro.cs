@@ -84,11 +84,12 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 	public void OnMouseExit (){
 		bool use = true;
 		
-		// Leaving while the video plays cuts it short, restores the sun and light, and brings the
-		// music back.
+		// Leaving while the video plays cuts it short, stops its wait, restores the sun and light,
+		// and brings the music back.
 		if( customCursor &&  useCustomCursor && estaTocando == use){
 			
 			customCursor.ChangeCursor("off");
+			StopCoroutine("EsperarVideo");
 			LuzActive.SetActiveRecursively(false);
 			SolAnimado.animation.Play("SUN_Aumenta_LAB01");
 			
@@ -150,8 +151,6 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 			SolAnimado.animation.Play("SUN_Diminui_LAB01");
 			
 			
-			// A wait left from an earlier play, cut short by leaving, must not end this one.
-			StopCoroutine("EsperarVideo");
 			StartCoroutine("EsperarVideo");
 			
 		}
@@ -162,7 +161,7 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 	}
 	
 	public IEnumerator EsperarVideo() {
-		// Lasts the video's soundtrack; a new play stops the wait of the one before.
+		// Lasts the video's soundtrack; leaving the wall stops the wait.
 		yield return new WaitForSeconds (AudioClipToPlay.length);
 		
 		ObjectMuroToPlay.renderer.material.mainTexture = TexturaVideoBase;

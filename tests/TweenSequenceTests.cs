@@ -156,6 +156,28 @@ public class TweenSequenceTests
     }
 
     [Fact]
+    public void AChainedOrchestratorWithoutAStartObjectHoldsItsParentOnEveryRun()
+    {
+        Reset();
+        var f = new GameObject("F");
+        var g = new GameObject("G");
+        var inner = Orchestrator("Inner", ActivationScriptMode.None, null, MoveTo(f, new Vector3(0, 1, 0), 1, true), MoveTo(f, new Vector3(0, 2, 0), 0.1f, true));
+        var outer = Orchestrator("Outer", ActivationScriptMode.OnEventkey, f, ScriptStep(inner.gameObject, "ITweenOrchestrator"), MoveTo(g, new Vector3(1, 0, 0), 0.1f, false));
+        outer.TeclaParaAtivarScript = KeyCode.E;
+        for (int run = 0; run < 2; run++)
+        {
+            f.transform.position = g.transform.position = Vector3.zero;
+            Input.SetKey(KeyCode.E, true);
+            Engine.Run(0.5f);
+            Input.SetKey(KeyCode.E, false);
+            Assert.True(f.transform.position.y > 0);
+            Assert.Equal(Vector3.zero, g.transform.position);
+            Engine.Run(0.8f);
+            Assert.Equal(new Vector3(1, 0, 0), g.transform.position);
+        }
+    }
+
+    [Fact]
     public void ASubListRunningBesideItsParentCompletesItsOwnBlockingSteps()
     {
         Reset();
@@ -227,6 +249,28 @@ public class TweenSequenceTests
         Assert.False(gone.active);
         Engine.Run(1.5f);
         Assert.True(swinging.transform.position.x > 0);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void AVideoStepRunBeforeItsOwnStartStillShowsTheVideoAndFinishes()
+    {
+        Reset();
+        var seq = Orchestrator("Seq", ActivationScriptMode.OnStart, null);
+        var screen = new GameObject("Screen");
+        screen.AddComponent<Renderer>();
+        screen.AddComponent<AudioSource>();
+        var movie = new MovieTexture("intro", 1);
+        var g = new GameObject("G");
+        var video = Step<ITweenOrchestratorTocarVideoOrchestrator>(s =>
+        {
+            s.ObjectToPlay = screen; s.MovieTextureToPlay = movie; s.TexturaVideoBase = new Texture2D(4, 4); s.AudioClipToPlay = new AudioClip("intro", 1);
+        });
+        seq.ListaScriptsITween = new[] { ScriptStep(video, "ITweenOrchestratorTocarVideoOrchestrator"), MoveTo(g, Vector3.one, 0.1f, false) };
+        Engine.Run(0.5f);
+        Assert.Same(movie, screen.renderer.material.mainTexture);
+        Engine.Run(1);
+        Assert.Equal(Vector3.one, g.transform.position);
         Assert.Empty(Engine.Errors);
     }
 }

@@ -86,10 +86,12 @@ public class VideoWallTests
         Assert.True(light.active);
         Scene.ClickCentre();
         Assert.True(Movie.isPlaying && s.audio.isPlaying && sun.IsPlaying("SUN_Diminui_LAB01"));
-        // Leaving cuts the video short; played again, it is not ended by the first play's wait.
+        // Leaving cuts the video short; its wait then ends nothing, neither the hover nor a second play.
         Engine.Run(1);
         Mouse(Away);
         Mouse(Centre);
+        Engine.Run(3.2f);
+        Assert.True(s.renderer.material.mainTexture == Glow && light.active && !sun.isPlaying);
         Scene.ClickCentre();
         Engine.Run(3);
         Assert.True(s.renderer.material.mainTexture == Movie && light.active);
