@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J11 changers: texts, textures and sounds in order or at random.</summary>
+/// <summary>Changers: texts, textures and sounds in order or at random.</summary>
 public class ChangerTests
 {
     static GameObject Target(float z = 5)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J12 cursors.</summary>
+/// <summary>Cursors.</summary>
 public class CursorTests
 {
     static readonly Texture2D Normal = new Texture2D(1, 1), Over = new Texture2D(1, 1);

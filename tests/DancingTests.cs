@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J7: the automatic video sequence and the animated plane make ObjetoDanca float.
+// The automatic video sequence and the animated plane make ObjetoDanca float.
 public class DancingTests
 {
     // A disabled ObjetoDanca on a child of parent, at (5, 5, 5).

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J15: a guide walks its waypoints, turns to a visitor, greets, talks and says goodbye.
+// A guide walks its waypoints, turns to a visitor, greets, talks and says goodbye.
 public class GuideTests
 {
     static DirectionalWaypoint Waypoint(string name, Vector3 pos)

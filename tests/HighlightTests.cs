@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J9 highlight objects: pointing highlights (colour, material, light, pointer, cursor); clicking starts a sound or action.
+// Highlight objects: pointing highlights (colour, material, light, pointer, cursor); clicking starts a sound or action.
 public class HighlightTests
 {
     static readonly Vector3 Centre = new Vector3(512, 384, 0), Away = Vector3.zero;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J13 lights.</summary>
+/// <summary>Lights.</summary>
 public class LightTests
 {
     static Light Lamp<T>(GameObject go = null) where T : Component

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J10: the Moebius top spins, animates and opens the wall on a click; the hyperboloid trigger sounds.
+// The Moebius top spins, animates and opens the wall on a click; the hyperboloid trigger sounds.
 public class MoebiusTests
 {
     [Fact]

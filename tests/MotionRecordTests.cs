@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J16: a camera follows a path while keys turn and zoom it; "q" saves per-point values, which replay.
+// A camera follows a path while keys turn and zoom it; "q" saves per-point values, which replay.
 public class MotionRecordTests
 {
     const string File_ = "PathRotation.txt";

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J14 music zones.</summary>
+/// <summary>Music zones.</summary>
 public class MusicTests
 {
     static AudioSource theme;

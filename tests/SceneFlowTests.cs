@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// J5 scene flow: timed loads, idle restart, the door, the intro video, the quit splash.
+// Scene flow: timed loads, idle restart, the door, the intro video, the quit splash.
 public class SceneFlowTests
 {
     static string Level => Application.loadedLevelName;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J3 title screens and J4 credits.</summary>
+/// <summary>Title screens and credits.</summary>
 public class ScreenTests
 {
     /// <summary>An inactive object with the script, every GameObject field filled with a picture named after it.</summary>

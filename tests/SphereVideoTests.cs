@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// J8 sphere-cut videos: watched in order (EsfCorte_Controle first, then NumeroVideo 2, 3...), then the final sequence.
+// Sphere-cut videos: watched in order (EsfCorte_Controle first, then NumeroVideo 2, 3...), then the final sequence.
 public class SphereVideoTests
 {
     static readonly Texture Base = new Texture2D(4, 4), Glow = new Texture2D(4, 4);

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1 tween sequences and J2 orchestrator step scripts.</summary>
+/// <summary>Tween sequences and orchestrator step scripts.</summary>
 public class TweenSequenceTests
 {
     static void Reset()

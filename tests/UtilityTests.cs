@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J17 utilities.</summary>
+/// <summary>Utilities.</summary>
 public class UtilityTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J6 video walls: pointing at or clicking a wall plays its movie texture and sound; leaving stops them.
+// Video walls: pointing at or clicking a wall plays its movie texture and sound; leaving stops them.
 public class VideoWallTests
 {
     static readonly Vector3 Centre = new Vector3(512, 384, 0), Away = Vector3.zero;
