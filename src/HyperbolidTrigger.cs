@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable()]
 [RequireComponent(typeof(AudioSource))]
@@ -30,25 +29,25 @@ public class HyperbolidTrigger : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        if (this.ListSounds.Length > ((int) 0))
+        if (this.ListSounds.Length > 0)
         {
-            this.audio.clip = (AudioClip) this.ListSounds[UnityEngine.Random.Range((int) 0, this.ListSounds.Length)];
+            this.audio.clip = this.ListSounds[UnityEngine.Random.Range(0, this.ListSounds.Length)];
             this.audio.Play();
-            this.ObjetoHyperbolid.renderer.material = (Material) this.MaterialHyperbolidGlowFinal;
+            this.ObjetoHyperbolid.renderer.material = this.MaterialHyperbolidGlowFinal;
             // The sphere is removed one second later. The sequence does not wait for it.
-            UnityEngine.Object.Destroy((UnityEngine.Object) this.EsferaColisao, (float) 1);
-            this.ObjetoHyperbolid.animation.Play((string) this.AnimacaoObjetoHyperbolid, PlayMode.StopAll);
-            if ((bool) this.ObjetoHyperbolid.animation.isPlaying)
+            UnityEngine.Object.Destroy(this.EsferaColisao, 1);
+            this.ObjetoHyperbolid.animation.Play(this.AnimacaoObjetoHyperbolid, PlayMode.StopAll);
+            if (this.ObjetoHyperbolid.animation.isPlaying)
             {
                 // The wait uses the length of the clip just played.
-                yield return (object) new WaitForSeconds((float) this.ObjetoHyperbolid.animation.GetClip(this.AnimacaoObjetoHyperbolid).length);
+                yield return new WaitForSeconds(this.ObjetoHyperbolid.animation.GetClip(this.AnimacaoObjetoHyperbolid).length);
             }
             // The wall and the box start together, after the object's animation.
-            this.MuroHyperbolid.animation.Play((string) this.AnimacaoMuroHyperbolid, PlayMode.StopAll);
-            this.BoxCollidor.animation.Play((string) this.AnimacaoBoxCollidor, PlayMode.StopAll);
-            if ((bool) this.BoxCollidor.animation.isPlaying)
+            this.MuroHyperbolid.animation.Play(this.AnimacaoMuroHyperbolid, PlayMode.StopAll);
+            this.BoxCollidor.animation.Play(this.AnimacaoBoxCollidor, PlayMode.StopAll);
+            if (this.BoxCollidor.animation.isPlaying)
             {
-                yield return (object) new WaitForSeconds((float) this.BoxCollidor.animation.GetClip(this.AnimacaoBoxCollidor).length);
+                yield return new WaitForSeconds(this.BoxCollidor.animation.GetClip(this.AnimacaoBoxCollidor).length);
             }
         }
     }

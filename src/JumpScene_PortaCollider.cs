@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable()]
 public class JumpScene_PortaCollider : MonoBehaviour
@@ -14,10 +13,8 @@ public class JumpScene_PortaCollider : MonoBehaviour
     public static bool terminouVideo;
     public JumpScene_PortaCollider()
     {
-        // Casting 0.5 to int truncates to 0, so the default Delay is zero seconds unless it is set
-        // in the inspector.
-        float delaySeconds = (float) (0.5f);
-        this.Delay = (int) delaySeconds;
+        // The default Delay is zero seconds unless it is set in the inspector.
+        this.Delay = 0;
     }
     static JumpScene_PortaCollider()
     {
@@ -31,20 +28,20 @@ public class JumpScene_PortaCollider : MonoBehaviour
         bool finished = true;
         if (terminouVideo == finished)
         {
-            MonoBehaviour.print((object) terminouVideo);
+            MonoBehaviour.print(terminouVideo);
             Screen.showCursor = false;
-            yield return (object) new WaitForSeconds((float) this.Delay);
+            yield return new WaitForSeconds(this.Delay);
             Application.LoadLevel(this.PulaCena);
         }
         // This branch also shows TexturaVideoBase on the sphere and silences its audio before
         // waiting.
         if (!terminouVideo)
         {
-            MonoBehaviour.print((object) terminouVideo);
+            MonoBehaviour.print(terminouVideo);
             Screen.showCursor = false;
             this.Esfera.renderer.material.mainTexture = this.TexturaVideoBase;
             this.Esfera.audio.Stop();
-            yield return (object) new WaitForSeconds((float) this.Delay);
+            yield return new WaitForSeconds(this.Delay);
             Application.LoadLevel(this.PulaCena);
         }
     }

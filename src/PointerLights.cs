@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable()]
 public class PointerLights : MonoBehaviour
@@ -12,10 +11,10 @@ public class PointerLights : MonoBehaviour
     /// </summary>
     public virtual void ToggleLights(bool toggle)
     {
-        ((Behaviour) this.Light1).enabled = (bool) toggle;
-        if ((bool) ((UnityEngine.Object) this.Light2))
+        this.Light1.enabled = toggle;
+        if (this.Light2)
         {
-            ((Behaviour) this.Light2).enabled = (bool) toggle;
+            this.Light2.enabled = toggle;
         }
     }
     public virtual void Main()

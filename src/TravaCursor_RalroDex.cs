@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable()]
 public class TravaCursor_RalroDex : MonoBehaviour
@@ -11,13 +10,13 @@ public class TravaCursor_RalroDex : MonoBehaviour
     public KeyCode KeyCodeAppleCatch;
     public TravaCursor_RalroDex()
     {
-        this.DistanceToTouch = (int) (10);
+        this.DistanceToTouch = 10;
         this.FlagUseCenterScreen = true;
     }
     public virtual void Update()
     {
         // Does nothing until a camera is assigned. A destroyed camera also counts as missing.
-        if (!((bool) ((UnityEngine.Object) this.CameraSelected)))
+        if (!this.CameraSelected)
         {
             return;
         }
@@ -28,7 +27,7 @@ public class TravaCursor_RalroDex : MonoBehaviour
         Event currentEvent = Event.current;
         // Leaves only for mouse events from a button other than the left one. Other event types
         // pass, and so does Update, where there is no current event.
-        if (currentEvent != null && currentEvent.button != ((int) 0) && ((bool) currentEvent.isMouse))
+        if (currentEvent != null && currentEvent.button != 0 && currentEvent.isMouse)
         {
             return;
         }
@@ -37,12 +36,12 @@ public class TravaCursor_RalroDex : MonoBehaviour
         {
             // Aims through the screen centre. Integer halving truncates, e.g. 1025 px gives 512.
             // Hits farther than DistanceToTouch (default 10) are ignored.
-            if (!Physics.Raycast(this.CameraSelected.ScreenPointToRay(new Vector3((float) (this.CameraSelected.pixelWidth / 2), (float) (this.CameraSelected.pixelHeight / 2), (float) 0)), out hit, (float) this.DistanceToTouch))
+            if (!Physics.Raycast(this.CameraSelected.ScreenPointToRay(new Vector3(this.CameraSelected.pixelWidth / 2, this.CameraSelected.pixelHeight / 2, 0)), out hit, this.DistanceToTouch))
             {
                 return;
             }
         }
-        else if (!Physics.Raycast(this.CameraSelected.ScreenPointToRay(Input.mousePosition), out hit, (float) this.DistanceToTouch))
+        else if (!Physics.Raycast(this.CameraSelected.ScreenPointToRay(Input.mousePosition), out hit, this.DistanceToTouch))
         {
             return;
         }
