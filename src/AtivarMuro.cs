@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class AtivarMuro : MonoBehaviour
@@ -36,7 +34,7 @@ public class AtivarMuro : MonoBehaviour
 		// The key was set just above, so the default argument is only used if the key was deleted
 		// in between.
 		play = PlayerPrefs.GetInt("Heidegger_09", play);
-		MonoBehaviour.print(RuntimeServices.op_Addition("Heidegger_09", (object)play));
+		MonoBehaviour.print("Heidegger_09" + play);
 	}
 
 	public virtual void Main()

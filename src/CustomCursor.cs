@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable()]
 public class CustomCursor : MonoBehaviour
@@ -15,24 +13,24 @@ public class CustomCursor : MonoBehaviour
     /// <summary>
     /// 1.3333334 is the 4:3 ratio the cursor scale is authored for.
     /// </summary>
-    public CustomCursor() => this.aspectScreenRatio = (float) 1.3333334f;
+    public CustomCursor() => this.aspectScreenRatio = 1.3333334f;
     public virtual void Start()
     {
         Screen.showCursor = false;
         this.cursorToUse = this.normalCursor;
-        // Adding 0 as a float forces float division. For example, 1920x1080 gives 1.778.
-        float screenRatio = (float) (((float) ((float) 0) + ((float) Screen.width)) / Screen.height);
+        // The cast forces float division. For example, 1920x1080 gives 1.778.
+        float screenRatio = (float) Screen.width / Screen.height;
         Vector3 scale = this.transform.localScale;
         // The x scale is multiplied by authored/actual ratio, e.g. 1.333/1.778 = 0.75, keeping the
         // cursor's shape on wider screens.
         scale.x = this.transform.localScale.x * (this.aspectScreenRatio / screenRatio);
         this.transform.localScale = scale;
-        this.lastPosition = (Vector3) Input.mousePosition;
-        this.MoveMouse((float) 0.5f, (float) 0.5f);
+        this.lastPosition = Input.mousePosition;
+        this.MoveMouse(0.5f, 0.5f);
     }
     public virtual void Update()
     {
-        if (Input.GetKeyDown((string) "escape"))
+        if (Input.GetKeyDown("escape"))
         {
             this.hasEscaped = !this.hasEscaped;
             if (this.hasEscaped)
@@ -44,21 +42,21 @@ public class CustomCursor : MonoBehaviour
                 this.guiTexture.enabled = true;
             }
         }
-        Vector3 mousePosition = (Vector3) Input.mousePosition;
+        Vector3 mousePosition = Input.mousePosition;
         // The cursor is moved only on frames where the mouse position changed.
-        if ((Vector3) mousePosition != (Vector3) this.lastPosition)
+        if (mousePosition != this.lastPosition)
         {
             if (this.cursorToUse == this.overCursor)
             {
-                this.guiTexture.texture = (Texture) this.cursorToUse;
+                this.guiTexture.texture = this.cursorToUse;
                 // Dividing by screen size gives the 0..1 GUITexture coordinate, e.g. 960/1920 =
                 // 0.5.
-                this.MoveMouse((float) mousePosition.x / Screen.width, (float) mousePosition.y / Screen.height);
+                this.MoveMouse(mousePosition.x / Screen.width, mousePosition.y / Screen.height);
             }
             else
             {
-                this.lastPosition = (Vector3) mousePosition;
-                this.MoveMouse((float) mousePosition.x / Screen.width, (float) mousePosition.y / Screen.height);
+                this.lastPosition = mousePosition;
+                this.MoveMouse(mousePosition.x / Screen.width, mousePosition.y / Screen.height);
             }
         }
     }
@@ -67,7 +65,7 @@ public class CustomCursor : MonoBehaviour
     /// </summary>
     public virtual void MoveMouse(float mousePosX, float mousePosY)
     {
-        this.guiTexture.texture = (Texture) this.cursorToUse;
+        this.guiTexture.texture = this.cursorToUse;
         Vector3 position = this.transform.position;
         position.x = mousePosX;
         this.transform.position = position;
@@ -80,7 +78,7 @@ public class CustomCursor : MonoBehaviour
     /// </summary>
     public virtual void ChangeCursor(object cursorStyle)
     {
-        if (RuntimeServices.EqualityOperator(cursorStyle, (object) "over"))
+        if (Equals(cursorStyle, "over"))
         {
             this.cursorToUse = this.overCursor;
         }

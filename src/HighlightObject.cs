@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Hovering lights up highlightableObject with material, tint, particles, pointer and sound. The
@@ -26,8 +24,8 @@ public class HighlightObject : MonoBehaviour
     public AudioClip soundMouseClick;
     private float playerStartingY;
     private float highlightMultiply;
-    private object originalColor;
-    private object originalMaterial;
+    private Color originalColor;
+    private Material originalMaterial;
     private bool hasClicked;
     private ParticleEmitter theParticles;
     private SkinnedMeshRenderer thePointerSkinnedMesh;
@@ -36,11 +34,11 @@ public class HighlightObject : MonoBehaviour
     private bool noMaterials;
     public HighlightObject()
     {
-        this.animationName = (string) string.Empty;
-        this.mouseOverAnimationName = (string) string.Empty;
+        this.animationName = string.Empty;
+        this.mouseOverAnimationName = string.Empty;
         // Tint channels are highlightColor times this factor, e.g. r 0.2 becomes 0.8. Products
         // above 1 over-brighten the material.
-        this.highlightMultiply = (float) 4;
+        this.highlightMultiply = 4;
     }
     public virtual void Awake()
     {
@@ -49,19 +47,19 @@ public class HighlightObject : MonoBehaviour
         this.customCursor = (CustomCursor) UnityEngine.Object.FindObjectOfType(typeof(CustomCursor));
         // Colour and material are captured before any glow, so NoGlow and the click branches can
         // restore them. Reading renderer.material gives this object its own material instance.
-        this.originalColor = (object) this.highlightableObject.renderer.material.color;
-        this.originalMaterial = (object) this.highlightableObject.renderer.material;
+        this.originalColor = this.highlightableObject.renderer.material.color;
+        this.originalMaterial = this.highlightableObject.renderer.material;
         // Searches this object and its children. The result may be null, and each later use checks
         // it.
         this.theParticles = (ParticleEmitter) this.GetComponentInChildren(typeof(ParticleEmitter));
         this.hasClicked = false;
         // A pointer, when set, must have a SkinnedMeshRenderer and a PointerLights in its
         // children.
-        if ((bool) ((UnityEngine.Object) this.thePointer))
+        if (this.thePointer)
         {
             this.thePointerSkinnedMesh = (SkinnedMeshRenderer) this.thePointer.GetComponentInChildren(typeof(SkinnedMeshRenderer));
             // Alpha is dropped, so the pointer colour is always fully opaque.
-            this.thePointerSkinnedMesh.renderer.material.color = (Color) new Color((float) this.pointerColor.r, (float) this.pointerColor.g, (float) this.pointerColor.b);
+            this.thePointerSkinnedMesh.renderer.material.color = new Color(this.pointerColor.r, this.pointerColor.g, this.pointerColor.b);
             this.pointerLights = (PointerLights) this.thePointer.GetComponentInChildren(typeof(PointerLights));
             // The pointer stays dark and hidden (see Start) until the first hover.
             this.pointerLights.ToggleLights(false);
@@ -69,13 +67,13 @@ public class HighlightObject : MonoBehaviour
     }
     public virtual void Start()
     {
-        if ((bool) ((UnityEngine.Object) this.theParticles))
+        if (this.theParticles)
         {
             this.theParticles.emit = false;
         }
-        if ((bool) ((UnityEngine.Object) this.thePointer))
+        if (this.thePointer)
         {
-            ((Renderer) this.thePointerSkinnedMesh).enabled = false;
+            this.thePointerSkinnedMesh.enabled = false;
         }
     }
     /// <summary>
@@ -85,14 +83,14 @@ public class HighlightObject : MonoBehaviour
     public virtual void OnMouseEnter()
     {
         // After a click, hover enter and exit no longer change anything.
-        if (!((bool) this.hasClicked))
+        if (!this.hasClicked)
         {
             this.Glow();
         }
     }
     public virtual void OnMouseExit()
     {
-        if (!((bool) this.hasClicked))
+        if (!this.hasClicked)
         {
             this.NoGlow();
         }
@@ -100,37 +98,37 @@ public class HighlightObject : MonoBehaviour
     public virtual void CheckButton()
     {
         // hasClicked makes the click effects run only once.
-        if (Input.GetMouseButtonDown((int) 0) && !((bool) this.hasClicked))
+        if (Input.GetMouseButtonDown(0) && !this.hasClicked)
         {
-            if (this.mouseOverAnimationName != ((string) string.Empty))
+            if (this.mouseOverAnimationName != string.Empty)
             {
                 // Animation.Stop halts every clip on animationObject, ending the hover animation
                 // before the click one starts.
                 this.animationObject.animation.Stop();
             }
-            if (this.animationName != ((string) string.Empty) && !((bool) this.hasClicked))
+            if (this.animationName != string.Empty && !this.hasClicked)
             {
                 this.animationObject.animation.Play(this.animationName);
             }
             this.hasClicked = true;
-            if ((bool) ((UnityEngine.Object) this.customCursor) && (bool) this.useCustomCursor)
+            if (this.customCursor && this.useCustomCursor)
             {
                 // "off" is not "over", so the cursor returns to normal.
-                this.customCursor.ChangeCursor((object) "off");
+                this.customCursor.ChangeCursor("off");
             }
-            if ((bool) ((UnityEngine.Object) this.thePointer))
+            if (this.thePointer)
             {
-                ((Renderer) this.thePointerSkinnedMesh).enabled = false;
+                this.thePointerSkinnedMesh.enabled = false;
                 this.pointerLights.ToggleLights(false);
             }
             // Four cases: keep highlight with glow material, keep highlight by tinting, restore
             // the original material, or restore only the original colour.
-            if ((bool) this.useHiglightColor)
+            if (this.useHiglightColor)
             {
-                if ((bool) this.stayHighlightedAfterClick && (bool) ((UnityEngine.Object) this.glowMaterial))
+                if (this.stayHighlightedAfterClick && this.glowMaterial)
                 {
                     // Swaps in the glow material, then tints it by highlightColor times 4.
-                    this.highlightableObject.renderer.material = (Material) this.glowMaterial;
+                    this.highlightableObject.renderer.material = this.glowMaterial;
                     Color color = this.highlightableObject.renderer.material.color;
                     color.r = this.highlightColor.r * this.highlightMultiply;
                     this.highlightableObject.renderer.material.color = color;
@@ -141,7 +139,7 @@ public class HighlightObject : MonoBehaviour
                     color.b = this.highlightColor.b * this.highlightMultiply;
                     this.highlightableObject.renderer.material.color = color;
                 }
-                else if ((bool) this.stayHighlightedAfterClick && !((bool) ((UnityEngine.Object) this.glowMaterial)))
+                else if (this.stayHighlightedAfterClick && !this.glowMaterial)
                 {
                     Color color = this.highlightableObject.renderer.material.color;
                     color.r = this.highlightColor.r * this.highlightMultiply;
@@ -153,24 +151,24 @@ public class HighlightObject : MonoBehaviour
                     color.b = this.highlightColor.b * this.highlightMultiply;
                     this.highlightableObject.renderer.material.color = color;
                 }
-                else if (!((bool) this.stayHighlightedAfterClick) && (bool) ((UnityEngine.Object) this.glowMaterial))
+                else if (!this.stayHighlightedAfterClick && this.glowMaterial)
                 {
                     // The original material carries its own colour, so no tint is reapplied.
-                    this.highlightableObject.renderer.material = (Material) RuntimeServices.Coerce(this.originalMaterial, typeof(Material));
+                    this.highlightableObject.renderer.material = this.originalMaterial;
                 }
                 else
                 {
-                    this.highlightableObject.renderer.material.color = (Color) RuntimeServices.Coerce(this.originalColor, typeof(Color));
+                    this.highlightableObject.renderer.material.color = this.originalColor;
                 }
             }
             else
             {
                 // Without highlight colour, a kept glow material is shown untinted.
-                if ((bool) this.stayHighlightedAfterClick && (bool) ((UnityEngine.Object) this.glowMaterial))
+                if (this.stayHighlightedAfterClick && this.glowMaterial)
                 {
-                    this.highlightableObject.renderer.material = (Material) this.glowMaterial;
+                    this.highlightableObject.renderer.material = this.glowMaterial;
                 }
-                else if ((bool) this.stayHighlightedAfterClick && !((bool) ((UnityEngine.Object) this.glowMaterial)))
+                else if (this.stayHighlightedAfterClick && !this.glowMaterial)
                 {
                     Color color = this.highlightableObject.renderer.material.color;
                     color.r = this.highlightColor.r * this.highlightMultiply;
@@ -182,45 +180,45 @@ public class HighlightObject : MonoBehaviour
                     color.b = this.highlightColor.b * this.highlightMultiply;
                     this.highlightableObject.renderer.material.color = color;
                 }
-                else if (!((bool) this.stayHighlightedAfterClick) && (bool) ((UnityEngine.Object) this.glowMaterial))
+                else if (!this.stayHighlightedAfterClick && this.glowMaterial)
                 {
-                    this.highlightableObject.renderer.material = (Material) RuntimeServices.Coerce(this.originalMaterial, typeof(Material));
+                    this.highlightableObject.renderer.material = this.originalMaterial;
                 }
                 else
                 {
-                    this.highlightableObject.renderer.material.color = (Color) RuntimeServices.Coerce(this.originalColor, typeof(Color));
+                    this.highlightableObject.renderer.material.color = this.originalColor;
                 }
             }
             // With stayParticlesAfterClick set, an emitter started by hovering keeps running.
-            if ((bool) ((UnityEngine.Object) this.theParticles) && !((bool) this.stayParticlesAfterClick))
+            if (this.theParticles && !this.stayParticlesAfterClick)
             {
                 this.theParticles.emit = false;
             }
             // With both clips set, the click clip plays only if the source is already playing. A
             // hover clip alone is just stopped. A click clip alone always plays once.
-            if ((bool) ((UnityEngine.Object) this.soundMouseOver) && (bool) ((UnityEngine.Object) this.soundMouseClick))
+            if (this.soundMouseOver && this.soundMouseClick)
             {
-                if ((bool) this.audio.isPlaying)
+                if (this.audio.isPlaying)
                 {
                     this.audio.Stop();
                     this.audio.loop = false;
-                    this.audio.clip = (AudioClip) this.soundMouseClick;
+                    this.audio.clip = this.soundMouseClick;
                     this.audio.Play();
                 }
             }
-            else if ((bool) ((UnityEngine.Object) this.soundMouseOver) && !((bool) ((UnityEngine.Object) this.soundMouseClick)))
+            else if (this.soundMouseOver && !this.soundMouseClick)
             {
-                if ((bool) this.audio.isPlaying)
+                if (this.audio.isPlaying)
                 {
-                    this.audio.clip = (AudioClip) this.soundMouseOver;
+                    this.audio.clip = this.soundMouseOver;
                     this.audio.Stop();
                 }
             }
-            else if (!((bool) ((UnityEngine.Object) this.soundMouseOver)) && (bool) ((UnityEngine.Object) this.soundMouseClick))
+            else if (!this.soundMouseOver && this.soundMouseClick)
             {
                 this.audio.Stop();
                 this.audio.loop = false;
-                this.audio.clip = (AudioClip) this.soundMouseClick;
+                this.audio.clip = this.soundMouseClick;
                 this.audio.Play();
             }
         }
@@ -230,24 +228,24 @@ public class HighlightObject : MonoBehaviour
     /// </summary>
     public virtual void Glow()
     {
-        if ((bool) ((UnityEngine.Object) this.soundMouseOver) && !((bool) this.audio.isPlaying))
+        if (this.soundMouseOver && !this.audio.isPlaying)
         {
             this.audio.loop = true;
-            this.audio.clip = (AudioClip) this.soundMouseOver;
+            this.audio.clip = this.soundMouseOver;
             this.audio.Play();
         }
-        if ((bool) ((UnityEngine.Object) this.customCursor) && (bool) this.useCustomCursor)
+        if (this.customCursor && this.useCustomCursor)
         {
-            this.customCursor.ChangeCursor((object) "over");
+            this.customCursor.ChangeCursor("over");
         }
-        if (this.mouseOverAnimationName != ((string) string.Empty))
+        if (this.mouseOverAnimationName != string.Empty)
         {
             this.animationObject.animation.Play(this.mouseOverAnimationName);
         }
         // With a glow material, it is swapped in and tinted only if useHiglightColor is set.
-        if ((bool) ((UnityEngine.Object) this.glowMaterial) && (bool) this.useHiglightColor)
+        if (this.glowMaterial && this.useHiglightColor)
         {
-            this.highlightableObject.renderer.material = (Material) this.glowMaterial;
+            this.highlightableObject.renderer.material = this.glowMaterial;
             Color color = this.highlightableObject.renderer.material.color;
             color.r = this.highlightColor.r * this.highlightMultiply;
             this.highlightableObject.renderer.material.color = color;
@@ -258,9 +256,9 @@ public class HighlightObject : MonoBehaviour
             color.b = this.highlightColor.b * this.highlightMultiply;
             this.highlightableObject.renderer.material.color = color;
         }
-        else if ((bool) ((UnityEngine.Object) this.glowMaterial) && !((bool) this.useHiglightColor))
+        else if (this.glowMaterial && !this.useHiglightColor)
         {
-            this.highlightableObject.renderer.material = (Material) this.glowMaterial;
+            this.highlightableObject.renderer.material = this.glowMaterial;
         }
         else
         {
@@ -276,14 +274,14 @@ public class HighlightObject : MonoBehaviour
             color.b = this.highlightColor.b * this.highlightMultiply;
             this.highlightableObject.renderer.material.color = color;
         }
-        if ((bool) ((UnityEngine.Object) this.theParticles))
+        if (this.theParticles)
         {
             this.theParticles.emit = true;
         }
-        if ((bool) ((UnityEngine.Object) this.thePointer))
+        if (this.thePointer)
         {
             this.pointerLights.ToggleLights(true);
-            ((Renderer) this.thePointerSkinnedMesh).enabled = true;
+            this.thePointerSkinnedMesh.enabled = true;
         }
     }
     /// <summary>
@@ -291,34 +289,34 @@ public class HighlightObject : MonoBehaviour
     /// </summary>
     public virtual void NoGlow()
     {
-        if ((bool) ((UnityEngine.Object) this.soundMouseOver) && (bool) this.audio.isPlaying)
+        if (this.soundMouseOver && this.audio.isPlaying)
         {
-            this.audio.clip = (AudioClip) this.soundMouseOver;
+            this.audio.clip = this.soundMouseOver;
             this.audio.Stop();
         }
-        if ((bool) ((UnityEngine.Object) this.customCursor) && (bool) this.useCustomCursor)
+        if (this.customCursor && this.useCustomCursor)
         {
-            this.customCursor.ChangeCursor((object) "off");
+            this.customCursor.ChangeCursor("off");
         }
-        if (this.mouseOverAnimationName != ((string) string.Empty))
+        if (this.mouseOverAnimationName != string.Empty)
         {
             // Animation.Stop halts every clip on animationObject, not only the hover one.
             this.animationObject.animation.Stop();
         }
-        if ((bool) ((UnityEngine.Object) this.theParticles))
+        if (this.theParticles)
         {
             this.theParticles.emit = false;
         }
-        if ((bool) ((UnityEngine.Object) this.glowMaterial))
+        if (this.glowMaterial)
         {
             // The material is restored before the colour, so the captured colour ends up on the
             // original material.
-            this.highlightableObject.renderer.material = (Material) RuntimeServices.Coerce(this.originalMaterial, typeof(Material));
+            this.highlightableObject.renderer.material = this.originalMaterial;
         }
-        this.highlightableObject.renderer.material.color = (Color) RuntimeServices.Coerce(this.originalColor, typeof(Color));
-        if ((bool) ((UnityEngine.Object) this.thePointer))
+        this.highlightableObject.renderer.material.color = this.originalColor;
+        if (this.thePointer)
         {
-            ((Renderer) this.thePointerSkinnedMesh).enabled = false;
+            this.thePointerSkinnedMesh.enabled = false;
             this.pointerLights.ToggleLights(false);
         }
     }

@@ -20,8 +20,8 @@ public class ITweenOrchestratorPararVideo : MonoBehaviour
 
 	public virtual void ExecutarScriptITween ()
 	{
-			// Stop is looked up by name at runtime, so the main texture must expose a Stop method.
-			UnityScript.Lang.UnityRuntimeServices.Invoke((object) ObjectVideoToStop.renderer.material.mainTexture,"Stop",new object[0]{},typeof(MonoBehaviour));
+			// The main texture must be a MovieTexture.
+			((MovieTexture)ObjectVideoToStop.renderer.material.mainTexture).Stop();
 		
 	}
 

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Hover highlight and sound only, with no click behaviour. The cursor shows "over" whenever the
@@ -60,19 +58,19 @@ public class IndicadorMemorial : MonoBehaviour
 		}
 		// The glow and sound need the hit collider's GameObject name to equal IteractivObject's
 		// name.
-		if (RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(raycastHit.collider, "gameObject"), "name")), IteractivObject.name) && (bool)customCursor && useCustomCursor)
+		if (raycastHit.collider.gameObject.name == IteractivObject.name && customCursor && useCustomCursor)
 		{
 			customCursor.ChangeCursor("over");
 			IteractivObject.renderer.material = MaterialOverGlow;
-			if (ListSounds.get_length() > 0)
+			if (ListSounds.Length > 0)
 			{
 				// The int Random.Range excludes its max, so passing the length picks any clip.
-				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
+				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.Length)];
 				base.audio.Play();
 			}
 		}
 		// This is outside the name check, so any hit within Distancia sets the "over" cursor.
-		if ((bool)customCursor && useCustomCursor)
+		if (customCursor && useCustomCursor)
 		{
 			customCursor.ChangeCursor("over");
 		}
@@ -80,7 +78,7 @@ public class IndicadorMemorial : MonoBehaviour
 
 	public virtual void OnMouseExit()
 	{
-		if ((bool)customCursor && useCustomCursor)
+		if (customCursor && useCustomCursor)
 		{
 			customCursor.ChangeCursor("off");
 			IteractivObject.renderer.material = MaterialBase;
@@ -88,9 +86,9 @@ public class IndicadorMemorial : MonoBehaviour
 			// Stops the hover sound started on this object's own AudioSource.
 			base.audio.Stop();
 		}
-		if (ListSounds.get_length() > 0)
+		if (ListSounds.Length > 0)
 		{
-			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
+			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.Length)];
 		}
 	}
 

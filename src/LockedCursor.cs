@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable()]
 public class LockedCursor : MonoBehaviour
@@ -15,27 +13,27 @@ public class LockedCursor : MonoBehaviour
     /// <summary>
     /// 1.3333334 is the 4:3 ratio the cursor scale is authored for.
     /// </summary>
-    public LockedCursor() => this.aspectScreenRatio = (float) 1.3333334f;
+    public LockedCursor() => this.aspectScreenRatio = 1.3333334f;
     public virtual void Start()
     {
         Screen.showCursor = false;
         this.cursorToUse = this.normalCursor;
-        // Adding 0 as a float forces float division. For example, 1920x1080 gives 1.778.
-        float screenRatio = (float) (((float) ((float) 0) + ((float) Screen.width)) / Screen.height);
+        // The cast forces float division. For example, 1920x1080 gives 1.778.
+        float screenRatio = (float) Screen.width / Screen.height;
         Vector3 scale = this.transform.localScale;
         // The x scale is multiplied by authored/actual ratio, e.g. 1.333/1.778 = 0.75, so the
         // cursor keeps its shape on wider screens.
         scale.x = this.transform.localScale.x * (this.aspectScreenRatio / screenRatio);
         this.transform.localScale = scale;
-        this.lastPosition = (Vector3) Input.mousePosition;
-        this.MoveMouse((float) ((int) Screen.width / (int) 2), (float) ((int) Screen.height / (int) 2));
+        this.lastPosition = Input.mousePosition;
+        this.MoveMouse(Screen.width / 2, Screen.height / 2);
         // The system pointer stays locked. This cursor is drawn fixed at the screen centre.
         Screen.lockCursor = true;
     }
     public virtual void Update()
     {
         // Escape only toggles the GUITexture's visibility. The lock is left as it is.
-        if (Input.GetKeyDown((string) "escape"))
+        if (Input.GetKeyDown("escape"))
         {
             this.hasEscaped = !this.hasEscaped;
             if (this.hasEscaped)
@@ -47,20 +45,20 @@ public class LockedCursor : MonoBehaviour
                 this.guiTexture.enabled = true;
             }
         }
-        Vector3 mousePosition = (Vector3) Input.mousePosition;
+        Vector3 mousePosition = Input.mousePosition;
         // lastPosition is updated only with the normal cursor. While the over cursor is active the
         // texture is reapplied every frame the mouse reads differently.
-        if ((Vector3) mousePosition != (Vector3) this.lastPosition)
+        if (mousePosition != this.lastPosition)
         {
             if (this.cursorToUse == this.overCursor)
             {
-                this.guiTexture.texture = (Texture) this.cursorToUse;
-                this.MoveMouse((float) ((int) Screen.width / (int) 2), (float) ((int) Screen.height / (int) 2));
+                this.guiTexture.texture = this.cursorToUse;
+                this.MoveMouse(Screen.width / 2, Screen.height / 2);
             }
             else
             {
-                this.lastPosition = (Vector3) mousePosition;
-                this.MoveMouse((float) ((int) Screen.width / (int) 2), (float) ((int) Screen.height / (int) 2));
+                this.lastPosition = mousePosition;
+                this.MoveMouse(Screen.width / 2, Screen.height / 2);
             }
         }
     }
@@ -70,7 +68,7 @@ public class LockedCursor : MonoBehaviour
     /// </summary>
     public virtual void MoveMouse(float mousePosX, float mousePosY)
     {
-        this.guiTexture.texture = (Texture) this.cursorToUse;
+        this.guiTexture.texture = this.cursorToUse;
         Vector3 position = this.transform.position;
         position.x = mousePosX / Screen.width;
         position.y = mousePosY / Screen.height;
@@ -81,7 +79,7 @@ public class LockedCursor : MonoBehaviour
     /// </summary>
     public virtual void ChangeCursor(object cursorStyle)
     {
-        if (RuntimeServices.EqualityOperator(cursorStyle, (object) "over"))
+        if (Equals(cursorStyle, "over"))
         {
             this.cursorToUse = this.overCursor;
         }

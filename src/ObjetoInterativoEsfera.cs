@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Pointing at IteractivObject within Distancia glows and plays a sound. A click reveals
@@ -89,14 +87,14 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 		}
 		// Matching is by GameObject name, so another object with the same name also passes this
 		// check.
-		if (RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(raycastHit.collider, "gameObject"), "name")), IteractivObject.name) && (bool)customCursor && useCustomCursor && !ClicouNoObjeto && !EsferaColidiu)
+		if (raycastHit.collider.gameObject.name == IteractivObject.name && customCursor && useCustomCursor && !ClicouNoObjeto && !EsferaColidiu)
 		{
 			customCursor.ChangeCursor("over");
 			IteractivObject.renderer.material = MaterialOverGlowInicial;
-			if (ListSounds.get_length() > 0)
+			if (ListSounds.Length > 0)
 			{
 				// Random.Range with int bounds excludes the max, so any of the clips is picked.
-				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
+				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.Length)];
 				base.audio.Play();
 			}
 		}
@@ -110,7 +108,7 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 
 	public virtual void OnMouseExit()
 	{
-		if ((bool)customCursor && useCustomCursor && !ClicouNoObjeto && !EsferaColidiu)
+		if (customCursor && useCustomCursor && !ClicouNoObjeto && !EsferaColidiu)
 		{
 			customCursor.ChangeCursor("off");
 			IteractivObject.renderer.material = MaterialBase;
@@ -118,9 +116,9 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 			base.audio.Stop();
 		}
 		// This runs regardless of state and only queues a clip for the next Play.
-		if (ListSounds.get_length() > 0)
+		if (ListSounds.Length > 0)
 		{
-			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
+			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.Length)];
 		}
 	}
 
@@ -130,7 +128,7 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 		RaycastHit raycastHit = default(RaycastHit);
 		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out raycastHit, Distancia))
 		{
-			if (RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(raycastHit.collider, "gameObject"), "name")), IteractivObject.name) && (bool)customCursor && useCustomCursor && !ClicouNoObjeto)
+			if (raycastHit.collider.gameObject.name == IteractivObject.name && customCursor && useCustomCursor && !ClicouNoObjeto)
 			{
 				customCursor.ChangeCursor("over");
 				base.audio.Stop();

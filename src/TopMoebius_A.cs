@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Clicking starts a timed sequence that spins the object, plays ToposAnimacao, opens the wall, and
@@ -68,17 +66,17 @@ public class TopMoebius_A : MonoBehaviour
 		{
 			return;
 		}
-		if (RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(raycastHit.collider, "gameObject"), "name")), IteractivObject.name) && (bool)customCursor && useCustomCursor)
+		if (raycastHit.collider.gameObject.name == IteractivObject.name && customCursor && useCustomCursor)
 		{
 			customCursor.ChangeCursor("over");
 			IteractivObject.renderer.material = MaterialOverGlow;
-			if (ListSounds.get_length() > 0)
+			if (ListSounds.Length > 0)
 			{
-				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
+				base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.Length)];
 				base.audio.Play();
 			}
 		}
-		if ((bool)customCursor && useCustomCursor)
+		if (customCursor && useCustomCursor)
 		{
 			customCursor.ChangeCursor("over");
 		}
@@ -86,16 +84,16 @@ public class TopMoebius_A : MonoBehaviour
 
 	public virtual void OnMouseExit()
 	{
-		if ((bool)customCursor && useCustomCursor)
+		if (customCursor && useCustomCursor)
 		{
 			customCursor.ChangeCursor("off");
 			IteractivObject.renderer.material = MaterialBase;
 			applyedDefaultTexture = true;
 			base.audio.Stop();
 		}
-		if (ListSounds.get_length() > 0)
+		if (ListSounds.Length > 0)
 		{
-			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.get_length())];
+			base.audio.clip = ListSounds[UnityEngine.Random.Range(0, ListSounds.Length)];
 		}
 	}
 
@@ -108,7 +106,7 @@ public class TopMoebius_A : MonoBehaviour
 		RaycastHit hit = default(RaycastHit);
 		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, Distancia))
 		{
-			if (RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(hit.collider, "gameObject"), "name")), IteractivObject.name) && (bool)customCursor && useCustomCursor)
+			if (hit.collider.gameObject.name == IteractivObject.name && customCursor && useCustomCursor)
 			{
 				customCursor.ChangeCursor("over");
 				RotateObject_Y script = null;

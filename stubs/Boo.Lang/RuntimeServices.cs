@@ -1,12 +1,8 @@
-// Stand-in for the Boo runtime helpers (Boo.Lang, Boo.Lang.Runtime.RuntimeServices) that decompiled
-// UnityScript calls: late-bound calls, truth, equality, coercion and string concatenation.
+// Stand-in for the Boo runtime helpers (Boo.Lang.Runtime.RuntimeServices) that the orchestrator's
+// late-bound step calls use: the call itself, its arguments' coercion, and the truth of its result.
 using System;
 using System.Linq;
 using System.Reflection;
-
-namespace Boo.Lang
-{
-}
 
 namespace Boo.Lang.Runtime
 {
@@ -42,26 +38,11 @@ namespace Boo.Lang.Runtime
             }
         }
 
-        /// <summary>Equality with numbers compared by value; null-safe.</summary>
-        public static bool EqualityOperator(object lhs, object rhs)
-        {
-            if (IsNull(lhs) || IsNull(rhs)) return IsNull(lhs) && IsNull(rhs);
-            if (IsNumber(lhs) && IsNumber(rhs)) return Convert.ToDouble(lhs) == Convert.ToDouble(rhs);
-            return lhs.Equals(rhs);
-        }
-
-        static bool IsNull(object o) => o == null || o is UnityEngine.Object u && !u;
-
-        static bool IsNumber(object o) => o is sbyte || o is byte || o is short || o is ushort || o is int || o is uint
-            || o is long || o is ulong || o is float || o is double || o is decimal;
-
         public static object Coerce(object value, Type toType)
         {
             if (value == null || toType.IsInstanceOfType(value)) return value;
             if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(toType)) return Convert.ChangeType(value, toType);
             throw new InvalidCastException("Cannot coerce " + value.GetType().Name + " to " + toType.Name);
         }
-
-        public static string op_Addition(string lhs, object rhs) => lhs + rhs;
     }
 }
