@@ -28,10 +28,7 @@ public class Aumenta_Luz : MonoBehaviour
 
 	void Update()
 	{
-		bool ligado;
-		ligado = (true);
-
-		if (liga == ligado)
+		if (liga)
 		{
 			// The check comes before the add, so the value can end up one step above ValorFinal.
 			if (!(light.intensity > ValorFinal))

@@ -24,7 +24,6 @@ public class EsfCorte_Controle : MonoBehaviour {
 	private bool applyedDefaultTexture ;
 	private CustomCursor customCursor;
 	
-	private int videoA;
 	private int NumVideosScore;
 	private bool JaRodouVideo;
 	
@@ -71,7 +70,6 @@ public class EsfCorte_Controle : MonoBehaviour {
 	
 	
 	public void OnMouseEnter (){
-		bool use = true;
 		
 		
 		RaycastHit hit = new RaycastHit();
@@ -97,7 +95,7 @@ public class EsfCorte_Controle : MonoBehaviour {
 		}
 		
 		
-		if( estaTocando == use &&  JaRodouVideo==use  &&  customCursor &&  useCustomCursor && VideoControle == 1)
+		if( estaTocando &&  JaRodouVideo  &&  customCursor &&  useCustomCursor && VideoControle == 1)
 			customCursor.ChangeCursor("off");
 		
 	}
@@ -172,8 +170,7 @@ public class EsfCorte_Controle : MonoBehaviour {
 		Terminou();
 		
 		// Each finished clip adds exactly one to the score saved for FinalEsferaCorte.
-		videoA = 1;
-		NumVideosScore += videoA;
+		NumVideosScore += 1;
 		VideoControle ++;
 		SaveNumVideosScoreEsfera();
 		

@@ -16,17 +16,13 @@ public class JumpScene_PortaCollider : MonoBehaviour
         // The default Delay is zero seconds unless it is set in the inspector.
         this.Delay = 0;
     }
-    static JumpScene_PortaCollider()
-    {
-    }
     /// <summary>
     /// Unity runs this as a coroutine on any collider entering, with no tag check. Both branches
     /// hide the cursor, wait Delay seconds and load PulaCena.
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        bool finished = true;
-        if (terminouVideo == finished)
+        if (terminouVideo)
         {
             MonoBehaviour.print(terminouVideo);
             Screen.showCursor = false;

@@ -24,7 +24,6 @@ public class Objetc_EsfCorteVideoTextures : MonoBehaviour
 	private bool estaTocando;
 	private bool applyedDefaultTexture;
 	private CustomCursor customCursor;
-	private int videoB;
 	private int NumVideosScore;
 	private bool JaRodouVideo;
 	/// <summary>
@@ -156,8 +155,7 @@ public class Objetc_EsfCorteVideoTextures : MonoBehaviour
 		terminouVideo = true;
 		// Each finished video adds exactly one to the score and one to the sequence counter, e.g.
 		// counter 2 becomes 3 and unlocks video number 3.
-		videoB = 1;
-		NumVideosScore = NumVideosScore + videoB;
+		NumVideosScore = NumVideosScore + 1;
 		VideoControle = VideoControle + 1;
 		// Saving here is what carries progress into the next session and into the Update of every
 		// other instance.

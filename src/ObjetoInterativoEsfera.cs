@@ -68,8 +68,7 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool b = true;
-		if (EsferaColidiu == b)
+		if (EsferaColidiu)
 		{
 			IteractivObject.renderer.material = MaterialOverGlowFinal;
 		}
@@ -77,7 +76,6 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 
 	public virtual void OnMouseEnter()
 	{
-		bool b = true;
 		RaycastHit raycastHit = default(RaycastHit);
 		// OnMouseEnter fires for any collider on this object, so the ray also requires the hit to
 		// be within Distancia.
@@ -99,8 +97,7 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 			}
 		}
 		// After a click the cursor is kept off even while hovering.
-		bool flag = customCursor && useCustomCursor && ClicouNoObjeto == b;
-		if (flag)
+		if (customCursor && useCustomCursor && ClicouNoObjeto)
 		{
 			customCursor.ChangeCursor("off");
 		}
@@ -124,7 +121,6 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		bool b = true;
 		RaycastHit raycastHit = default(RaycastHit);
 		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out raycastHit, Distancia))
 		{
@@ -137,8 +133,7 @@ public class ObjetoInterativoEsfera : MonoBehaviour
 				ClicouNoObjeto = true;
 				MostraEsfera.gameObject.active = true;
 			}
-			bool flag = customCursor && useCustomCursor && ClicouNoObjeto == b;
-			if (flag)
+			if (customCursor && useCustomCursor && ClicouNoObjeto)
 			{
 				customCursor.ChangeCursor("off");
 			}

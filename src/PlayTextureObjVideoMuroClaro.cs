@@ -42,14 +42,13 @@ public class PlayTextureObjVideoMuroClaro : MonoBehaviour
 	
 	void OnMouseEnter ()
 	{
-		var isButton = true;
 		if (customCursor && useCustomCursor)
         customCursor.ChangeCursor("over");
            
 		// While a video is running, hover keeps the movie texture instead of the glow.
 		if(!terminouVideo) ObjectToPlayVideo.renderer.material.mainTexture = MovieTextureToPlay;
-		// Compares against true, so the glow and sound apply only when no video is running.
-		if(terminouVideo == isButton){
+		// The glow and sound apply only when no video is running.
+		if(terminouVideo){
 		ObjectToPlayVideo.renderer.material.mainTexture = TexturaOverGlow;
 		StartCoroutine (ApplySound ());
 			}
@@ -57,12 +56,11 @@ public class PlayTextureObjVideoMuroClaro : MonoBehaviour
 	
 	void OnMouseExit ()
 	{
-		var isButton = true;
 		if (customCursor && useCustomCursor)
         customCursor.ChangeCursor("off");
 		
 		if(!terminouVideo) ObjectToPlayVideo.renderer.material.mainTexture = MovieTextureToPlay;
-		if(terminouVideo == isButton){
+		if(terminouVideo){
 		ObjectToPlayVideo.renderer.material.mainTexture = TexturaVideoBase;
 		audio.Stop();
 		estaTocando = false;

@@ -57,7 +57,6 @@ public class PlayTextureVideoMuroClaro : MonoBehaviour{
 	
 	
 	public void OnMouseEnter (){
-		bool use = true;
 		
 		
 		RaycastHit hit = new RaycastHit();
@@ -72,7 +71,7 @@ public class PlayTextureVideoMuroClaro : MonoBehaviour{
 		}
 		
 		
-		if( hit.collider.gameObject.name == ObjectMuroToPlay.name && customCursor &&  useCustomCursor && terminouVideo == use ){
+		if( hit.collider.gameObject.name == ObjectMuroToPlay.name && customCursor &&  useCustomCursor && terminouVideo ){
 			
 			customCursor.ChangeCursor("over");
 			ObjectMuroToPlay.renderer.material.mainTexture = TexturaOverGlow;
@@ -89,13 +88,12 @@ public class PlayTextureVideoMuroClaro : MonoBehaviour{
 		}
 		
 		
-		if( customCursor &&  useCustomCursor  && estaTocando == use)
+		if( customCursor &&  useCustomCursor  && estaTocando)
 			customCursor.ChangeCursor("over");
 	}
 	public void OnMouseExit (){
-		bool use = true;
 		
-		if( customCursor &&  useCustomCursor && estaTocando == use){
+		if( customCursor &&  useCustomCursor && estaTocando){
 			customCursor.ChangeCursor("off");
 			// The video is cut short, so its wait must not reset the wall later.
 			StopCoroutine("EsperarVideo");

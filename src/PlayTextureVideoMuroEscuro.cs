@@ -49,7 +49,6 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 	}
 	
 	public void OnMouseEnter (){
-		bool use = true;
 		
 		
 		RaycastHit hit = new RaycastHit();
@@ -78,15 +77,14 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 		}
 		
 		
-		if( customCursor &&  useCustomCursor  && estaTocando == use)
+		if( customCursor &&  useCustomCursor  && estaTocando)
 			customCursor.ChangeCursor("over");
 	}
 	public void OnMouseExit (){
-		bool use = true;
 		
 		// Leaving while the video plays cuts it short, stops its wait, restores the sun and light,
 		// and brings the music back.
-		if( customCursor &&  useCustomCursor && estaTocando == use){
+		if( customCursor &&  useCustomCursor && estaTocando){
 			
 			customCursor.ChangeCursor("off");
 			StopCoroutine("EsperarVideo");
@@ -121,7 +119,6 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 	
 	
 	public void OnMouseDown (){
-		bool use = true;
 		
 		RaycastHit hit = new RaycastHit();
 		
@@ -155,7 +152,7 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 			
 		}
 		
-		if( customCursor &&  useCustomCursor  && estaTocando == use)
+		if( customCursor &&  useCustomCursor  && estaTocando)
 			customCursor.ChangeCursor("over");
 		
 	}

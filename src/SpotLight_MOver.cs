@@ -18,17 +18,16 @@ public class SpotLight_MOver : MonoBehaviour
 
 	void OnMouseEnter()
 	{
-		RaycastHit floorHit;
-		floorHit = new RaycastHit();
+		RaycastHit hit = new RaycastHit();
 
 		// Hits beyond Distancia units from the camera are ignored.
-		if (!Physics.Raycast(Camera.main.ScreenPointToRay (Input.mousePosition), out floorHit, Distancia))
+		if (!Physics.Raycast(Camera.main.ScreenPointToRay (Input.mousePosition), out hit, Distancia))
 		{
 			return;
 		}
 
 		// The match is by name, so any object with the same name also turns the light on.
-		if (floorHit.collider.gameObject.name == ObjectMuroToPlay.name)
+		if (hit.collider.gameObject.name == ObjectMuroToPlay.name)
 		{
 			LuzActive.SetActiveRecursively(true);
 		}

@@ -109,8 +109,7 @@ public class TopMoebius_A : MonoBehaviour
 			if (hit.collider.gameObject.name == IteractivObject.name && customCursor && useCustomCursor)
 			{
 				customCursor.ChangeCursor("over");
-				RotateObject_Y script = null;
-				script = (RotateObject_Y)GetComponentInChildren(typeof(RotateObject_Y));
+				RotateObject_Y script = (RotateObject_Y)GetComponentInChildren(typeof(RotateObject_Y));
 				// This needs a RotateObject_Y on this object or a child. Without one, the call
 				// throws before any animation starts.
 				script.enabled = true;
@@ -124,11 +123,10 @@ public class TopMoebius_A : MonoBehaviour
 					// The wait uses the length of the named ToposAnimacao clip.
 					yield return new WaitForSeconds(AnimaTopos.animation.GetClip(ToposAnimacao).length);
 				}
-				ObjetoDanca script2 = null;
-				script2 = (ObjetoDanca)GetComponentInChildren(typeof(ObjetoDanca));
+				ObjetoDanca dance = (ObjetoDanca)GetComponentInChildren(typeof(ObjetoDanca));
 				// Removing ObjetoDanca before the wall opens stops its effect on the child.
 				// Destroy of null is ignored.
-				Destroy(script2);
+				Destroy(dance);
 				MuroAbre_01.animation.Play(Muro_01Animacao, PlayMode.StopAll);
 				if (MuroAbre_01.animation.isPlaying)
 				{

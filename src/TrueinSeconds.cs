@@ -15,14 +15,12 @@ public class TrueinSeconds : MonoBehaviour
         
 		yield return new WaitForSeconds(3);
 		liga = true;
-		Aumenta_Luz script;
 		// Needs an Aumenta_Luz on this object or a child, or the next line throws.
-		script = (Aumenta_Luz)GetComponentInChildren(typeof(Aumenta_Luz));
+		Aumenta_Luz script = (Aumenta_Luz)GetComponentInChildren(typeof(Aumenta_Luz));
 		script.liga = true;
         yield return new WaitForSeconds(3);
         {
-			Aumenta_Luz script2;
-			script2 = (Aumenta_Luz)GetComponentInChildren(typeof(Aumenta_Luz));
+			Aumenta_Luz script2 = (Aumenta_Luz)GetComponentInChildren(typeof(Aumenta_Luz));
 			script2.liga = false;
 		}
 	}
