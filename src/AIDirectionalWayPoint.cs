@@ -142,7 +142,7 @@ public class AIDirectionalWayPoint : MonoBehaviour
     {
         if( this.GetComponent(typeof(AIDialog)))
         {
-            int index = (int)GetComponent<AIDialog>().chooseNextGreeting();
+            int index = GetComponent<AIDialog>().chooseNextGreeting();
             applyBasicAction( index );
         }
     }
@@ -152,7 +152,7 @@ public class AIDirectionalWayPoint : MonoBehaviour
     {
         if( this.GetComponent(typeof(AIDialog)))
         {
-            int index = (int)GetComponent<AIDialog>().chooseNextGoodby();
+            int index = GetComponent<AIDialog>().chooseNextGoodby();
             applyBasicAction( index );
         }
     }
@@ -187,9 +187,9 @@ public class AIDirectionalWayPoint : MonoBehaviour
 
         if( this.GetComponent(typeof(AIDialog)))
         {
-            int index = (int)GetComponent<AIDialog>().chooseNextSay();
+            int index = GetComponent<AIDialog>().chooseNextSay();
 
-            doSayDialogAnimation( (string)GetComponent<AIDialog>().getAnimationDialog( index ) );
+            doSayDialogAnimation( GetComponent<AIDialog>().getAnimationDialog( index ) );
 
             applyBasicAction( index );
             // If the entry has no sound, the loop ends at once and the player regains movement on
@@ -209,8 +209,8 @@ public class AIDirectionalWayPoint : MonoBehaviour
 
     private void applyBasicAction(int index)
     {
-        doDialogText( (string)GetComponent<AIDialog>().getMessageDialog( index ) );
-        doDialogSound((AudioClip)GetComponent<AIDialog>().getSoundDialog( index )  );
+        doDialogText( GetComponent<AIDialog>().getMessageDialog( index ) );
+        doDialogSound(GetComponent<AIDialog>().getSoundDialog( index )  );
     }
 
     // Ajusta a animação e velocidade do NPC, pre-condição: targetToFollow não null 

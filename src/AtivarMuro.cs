@@ -10,10 +10,6 @@ public class AtivarMuro : MonoBehaviour
 
 	public bool Heidegger_09;
 
-	public AtivarMuro()
-	{
-	}
-
 	public virtual IEnumerator Start()
 	{
 		// The PlayerPrefs key starts at 0 on every Start, so a stored 1 from an earlier run does

@@ -6,7 +6,7 @@ using UnityEngine;
 /// it is not the default.
 /// </summary>
 [System.Serializable]
-public class BaseITweenDefaults : object
+public class BaseITweenDefaults
 {
 	public double alpha;
 	public bool alphaEnable;
@@ -82,7 +82,7 @@ public class BaseITweenDefaults : object
 	/// space, and an empty type. The remaining numbers, vectors and references keep their zero or
 	/// null defaults, with every Enable flag false.
 	/// </summary>
-	public BaseITweenDefaults() : base()
+	public BaseITweenDefaults()
 	{
 		easetype = iTween.EaseType.linear;
 		looptype = iTween.LoopType.none;

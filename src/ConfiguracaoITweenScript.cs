@@ -42,8 +42,8 @@ public class ConfiguracaoITweenScript
 		// Returns null until SetHashtable has been called.
 		return hashtable;
 	}
-	public virtual void SetHashtable (Hashtable sethashtableo)
+	public virtual void SetHashtable (Hashtable sethashtable)
 	{
-		hashtable = sethashtableo;
+		hashtable = sethashtable;
 	}
 }

@@ -6,10 +6,6 @@ public class Pause : MonoBehaviour
 {
 	public bool paused;
 
-	public Pause()
-	{
-	}
-
 	public virtual void Update()
 	{
 		MonoBehaviour.print(typeof(Time));

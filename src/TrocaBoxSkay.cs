@@ -10,10 +10,6 @@ public class TrocaBoxSkay : MonoBehaviour
 
 	public Material skybox2Material;
 
-	public TrocaBoxSkay()
-	{
-	}
-
 	public virtual void ChangeSkyBox()
 	{
 		// Both branches assign skybox2Material, so the result is the same whatever the current
