@@ -337,19 +337,19 @@ public class MotionRecord : MonoBehaviour {
 		guiRecording.text = string.Empty;
 		
 		editMode = false;
-		int num = pScript.count;
+		int point = pScript.count;
 
 		//if extra rotation exists, we need to apply the xRotation, yRotation and zRotation values to the extra rotation
 		if(extraRotationExists) {
 			// Writes the edited rotation into the static array, the working copy and the live path
 			// at once, so EndRecording's copy-back and the running path agree.
-			extraRotation[num] = extraRotationCopy[num] = pScript.pathRotation[num] = new Vector3(xRotation, yRotation, zRotation);
+			extraRotation[point] = extraRotationCopy[point] = pScript.pathRotation[point] = new Vector3(xRotation, yRotation, zRotation);
 			
 			//we want to make sure we update the 'bezier' rotation so there isn't a jerk in rotation.
 			if(pScript.direction == Direction.Forward)
-				pScript.pathBezierRotation[num] = Vector3.Lerp(pScript.pathRotation[num], pScript.pathRotation[(num+1) != pScript.pointcount ? num+1 : 0], 0.5f);
+				pScript.pathBezierRotation[point] = Vector3.Lerp(pScript.pathRotation[point], pScript.pathRotation[(point+1) != pScript.pointcount ? point+1 : 0], 0.5f);
 			else
-				pScript.pathBezierRotation[num] = Vector3.Lerp(pScript.pathRotation[num], pScript.pathRotation[(num-1) != -1 ? num-1 : pScript.pointcount-1], 0.5f);
+				pScript.pathBezierRotation[point] = Vector3.Lerp(pScript.pathRotation[point], pScript.pathRotation[(point-1) != -1 ? point-1 : pScript.pointcount-1], 0.5f);
 			
 			pScript.extraRotation = true;
 			
@@ -363,7 +363,7 @@ public class MotionRecord : MonoBehaviour {
 		if(extraZoomExists) {
 			// Same three-way write as rotation, then the camera zoom returns to originalZoom so
 			// the per-point zoom is not applied on top of itself.
-			zoom[num] = zoomCopy[num] = pScript.pathZoom[num] = cameraZoom;
+			zoom[point] = zoomCopy[point] = pScript.pathZoom[point] = cameraZoom;
 			pScript.extraZoom = true;
 			cameraZoom = originalZoom;
 		}

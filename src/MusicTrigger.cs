@@ -56,12 +56,12 @@ public class MusicTrigger : MonoBehaviour
         // The rate is 1/fadeTime per second, so t reaches 1 after fadeTime seconds. For example, 2
         // s gives 0.5 per second. A zero time gives an infinite rate, so the fade ends on the
         // first frame.
-        float thisFadeTime = 1 / this.fadeOutTime;
+        float fadeRate = 1 / this.fadeOutTime;
         if (fadeIn)
         {
             start = 0;
             end = 1;
-            thisFadeTime = 1 / this.fadeInTime;
+            fadeRate = 1 / this.fadeInTime;
             // A fade in always restarts from silence, even if the clip is already playing.
             this.audio.volume = 0;
             if (!this.audio.isPlaying)
@@ -72,7 +72,7 @@ public class MusicTrigger : MonoBehaviour
         float t = 0;
         while (t < 1)
         {
-            t += Time.deltaTime * thisFadeTime;
+            t += Time.deltaTime * fadeRate;
             // Lerp clamps t, so overshooting 1 on the last frame still lands exactly on end.
             this.audio.volume = Mathf.Lerp(start, end, t);
             yield return null;

@@ -71,12 +71,12 @@ public class MusicTriggerRandom : MonoBehaviour
         float end = 0;
         // The rate is 1/fadeTime per second. For example, fadeOutTime 2 gives 0.5 per second, so
         // the fade takes 2 s.
-        float thisFadeTime = 1 / this.fadeOutTime;
+        float fadeRate = 1 / this.fadeOutTime;
         if (fadeIn)
         {
             start = 0;
             end = 1;
-            thisFadeTime = 1 / this.fadeInTime;
+            fadeRate = 1 / this.fadeInTime;
             // A fade in always restarts from silence. Play is called only if the source is idle.
             this.audio.volume = 0;
             if (!this.audio.isPlaying)
@@ -87,7 +87,7 @@ public class MusicTriggerRandom : MonoBehaviour
         float t = 0;
         while (t < 1)
         {
-            t += Time.deltaTime * thisFadeTime;
+            t += Time.deltaTime * fadeRate;
             // Lerp clamps t, so the final frame lands exactly on end.
             this.audio.volume = Mathf.Lerp(start, end, t);
             yield return null;

@@ -184,11 +184,11 @@ public class PlayTextureVideoMuroClaro : MonoBehaviour{
 	public IEnumerator SoundFade(bool fadeIn) {
 		float start = 1.0f;
 		float end = 0.0f;
-		float thisFadeTime = 1.0f/fadeOutTime;
+		float fadeRate = 1.0f/fadeOutTime;
 		if(fadeIn){
 			start = 0.0f;
 			end= 1.0f;
-			thisFadeTime = 1.0f/fadeInTime;
+			fadeRate = 1.0f/fadeInTime;
 			
 			Musica.audio.volume = 0.0f;
 			if( !Musica.audio.isPlaying )
@@ -197,7 +197,7 @@ public class PlayTextureVideoMuroClaro : MonoBehaviour{
 		
 		float t = 0.0f;
 		while (t < 1.0f) {
-			t += Time.deltaTime * (thisFadeTime);
+			t += Time.deltaTime * (fadeRate);
 			// Lerp clamps t, so an overshoot past 1 still leaves the volume exactly at end.
 			Musica.audio.volume = Mathf.Lerp(start, end,t);
 			yield return null;

@@ -182,11 +182,11 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 		//FADE SOM
 		float start = 1.0f;
 		float end = 0.0f;
-		float thisFadeTime = 1.0f/fadeOutTime;
+		float fadeRate = 1.0f/fadeOutTime;
 		if(fadeIn){
 			start = 0.0f;
 			end= 1.0f;
-			thisFadeTime = 1.0f/fadeInTime;
+			fadeRate = 1.0f/fadeInTime;
 			
 			Musica.audio.volume = 0.0f;
 			if( !Musica.audio.isPlaying )
@@ -195,7 +195,7 @@ public class PlayTextureVideoMuroEscuro : MonoBehaviour{
 		
 		float t = 0.0f;
 		while (t < 1.0f) {
-			t += Time.deltaTime * (thisFadeTime);
+			t += Time.deltaTime * (fadeRate);
 			Musica.audio.volume = Mathf.Lerp(start, end,t);
 			yield return null;
 		}
