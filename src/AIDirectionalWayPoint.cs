@@ -109,7 +109,7 @@ public class AIDirectionalWayPoint : MonoBehaviour
         // An empty line skips the message box, so sound-only dialogue entries are allowed.
         if( text == string.Empty )  return;
 
-        if( !(bool)ObjectMenssageBox )  return;
+        if( !ObjectMenssageBox )  return;
         MessageBox objectMessageBox = (MessageBox)ObjectMenssageBox.GetComponent(typeof(MessageBox));
         if( !objectMessageBox )  return;
         objectMessageBox.addMessage( gameObject.name+": "+text );
